@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BodyArrowL : MonoBehaviour {
+	
+	public GameObject BodyarrowLeft;
+	public PositionNumberColor incrementPosition;
+	
+	void Update () {
+		// Any left click tests the cursor's world point against this arrow's box.
+		if (Input.GetMouseButtonDown(0)) {
+			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			BoxCollider2D Col = BodyarrowLeft.GetComponent<BoxCollider2D>();
+			if (Col.OverlapPoint(pos))
+				{
+					// Only decrements; range clamping is done in BodyArrowR on clicks.
+					incrementPosition.bodyColor_--; 
+				}
+		}
+	}
+	
+}

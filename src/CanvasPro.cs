@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Stays active in its own scene; the return button loads the Worlds scene again.
+/// </summary>
+public class CanvasPro : MonoBehaviour
+{
+    public GameObject CanvasPro_;
+
+    public Button proReturn;
+
+    void Awake()
+    {
+        CanvasPro_.SetActive(true);
+    }
+
+    void Start()
+    {
+        Button btnRR2 = proReturn.GetComponent<Button>();
+        btnRR2.onClick.AddListener(ReturnBackWorld);
+    }
+
+    void ReturnBackWorld()
+    {
+        // The scene name must match a scene in the build settings, or loading fails.
+        SceneManager.LoadScene("Worlds");
+    }
+}

@@ -1,0 +1,262 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Goal tracker for level 11, with the same layout as the other levels. Goal 3 comes from the
+/// player state checked in Update rather than from a notification.
+/// </summary>
+public class Lvl11Goals : MonoBehaviour
+{
+
+    /// <summary>
+    /// Static and shared by every instance. Holds the best score saved under "lvl11_HiScore".
+    /// </summary>
+    public static float hiScoreCount;
+    public Text hiScoreText;
+
+    public bool levelCompleted;
+    public bool pointsLevelChallenge;
+    public bool trickCompleted;
+    public bool pointsPerTrick;
+
+
+    public GameObject check01;
+    public GameObject check02;
+    public GameObject check03;
+    public GameObject check04;
+
+    public GameObject star01;
+    public GameObject star02;
+    public GameObject star03;
+    public GameObject star04;
+
+    /// <summary>
+    /// Stars earned on this level, from 0 to 4, recomputed every frame.
+    /// </summary>
+    public static int totalStarsPerLevel;
+    int _star01, _star02, _star03, _star04;
+
+    public Text _1, _2, _3, _4;
+
+    public GameObject check01Before, check02Before, check03Before, check04Before;
+
+    /// <summary>
+    /// Optional. When unassigned, goal 3 can only come from saved progress.
+    /// </summary>
+    public PlayerController player;
+
+
+    /// <summary>
+    /// Missing keys read as 0, so a fresh install starts with every goal false.
+    /// </summary>
+    void SaveLoadPlayerPrefs()
+    {
+        hiScoreCount = PlayerPrefs.GetFloat("lvl11_HiScore", 0);
+        levelCompleted = PlayerPrefs.GetInt("lvl11_finishLevel") != 0;
+        pointsLevelChallenge = PlayerPrefs.GetInt("lvl11_pointsLevelChallenge") != 0;
+        trickCompleted = PlayerPrefs.GetInt("lvl11_trickCompleted") != 0;
+        pointsPerTrick = PlayerPrefs.GetInt("lvl11_PointsPerTrick") != 0;
+    }
+
+    private void Awake() //se hace primero que todo el código para inicializar la acción que requerimos
+    {
+        _1.text = "Complete the level";
+        _2.text = "Score 1100 points";
+        _3.text = "50-50: SlideBox parallel";
+        _4.text = "Score 600 in one trick";
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        SaveLoadPlayerPrefs();
+        NotificationCenter.DefaultCenter().AddObserver(this, "EndLevel");
+        // No trick notification is registered here.
+        NotificationCenter.DefaultCenter().AddObserver(this, "PointsPerTricks");
+
+        check01.SetActive(false);
+        check02.SetActive(false);
+        check03.SetActive(false);
+        check04.SetActive(false);
+
+        check01Before.SetActive(false);
+        check02Before.SetActive(false);
+        check03Before.SetActive(false);
+        check04Before.SetActive(false);
+
+
+        // GameObject.Find sees only active objects, so the stars must be active when Start runs.
+        star01 = GameObject.Find("lvl11_star01");
+        star02 = GameObject.Find("lvl11_star02");
+        star03 = GameObject.Find("lvl11_star03");
+        star04 = GameObject.Find("lvl11_star04");
+
+        star01.SetActive(false);
+        star02.SetActive(false);
+        star03.SetActive(false);
+        star04.SetActive(false);
+
+        if (levelCompleted)
+        {
+            check01.SetActive(true);
+            check01Before.SetActive(true);
+            star01.SetActive(true);
+            // Only Start sets these counters, so stars earned this run are counted after the next
+            // load.
+            _star01 = 1;
+        }
+        else if (!levelCompleted)
+        {
+            check01.SetActive(false);
+            check01Before.SetActive(false);
+            star01.SetActive(false);
+        }
+        if (pointsLevelChallenge)
+        {
+            check02.SetActive(true);
+            check02Before.SetActive(true);
+            star02.SetActive(true);
+            _star02 = 1;
+        }
+        else if (!pointsLevelChallenge)
+        {
+            check02.SetActive(false);
+            check02Before.SetActive(false);
+            star02.SetActive(false);
+        }
+        if (trickCompleted)
+        {
+            check03.SetActive(true);
+            check03Before.SetActive(true);
+            star03.SetActive(true);
+            _star03 = 1;
+        }
+        else if (!trickCompleted)
+        {
+            check03.SetActive(false);
+            check03Before.SetActive(false);
+            star03.SetActive(false);
+        }
+        if (pointsPerTrick)
+        {
+            check04.SetActive(true);
+            check04Before.SetActive(true);
+            star04.SetActive(true);
+            _star04 = 1;
+        }
+        else if (!pointsPerTrick)
+        {
+            check04.SetActive(false);
+            check04Before.SetActive(false);
+            star04.SetActive(false);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The "0" format rounds, e.g. 1099.6 shows as 1100.
+        hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
+
+        totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);
+
+        if (Input.GetButtonUp("Space"))
+        {
+            PlayerPrefs.DeleteAll();
+            print("borrando todo..");
+        }
+
+        if (player != null)
+        {
+            // Each frame the condition holds starts another WaitToSetOk. The flag turns true 2
+            // seconds after the first start.
+            if (player.JumpOffTricksBoxOnNoFrontBack && player.spin.spin == false) StartCoroutine(WaitToSetOk());
+        }
+    }
+
+    public void EndLevel(Notification notification)
+    {
+        if (notification == null)
+        {
+            throw new System.ArgumentNullException("notification");
+        }
+
+        print("estoy dentro de la notificacion Endlevel");
+
+        // Strictly greater, so a tie writes nothing.
+        if (ScoreManager.scoreCount > hiScoreCount)
+        {
+            hiScoreCount = ScoreManager.scoreCount;
+            PlayerPrefs.SetFloat("lvl11_HiScore", hiScoreCount);
+            print("guardo el highscore en el archivo");
+        }
+        // A run below 1100 keeps a goal earned earlier. The check is hidden only when it was never
+        // earned.
+        if (ScoreManager.scoreCount >= 1100)
+        {
+            pointsLevelChallenge = true;
+            check02.SetActive(true);
+            star02.SetActive(true);
+            PlayerPrefs.SetInt("lvl11_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
+            Debug.Log("obtengo puntuacion mínima del challenge");
+        }
+        else if (!pointsLevelChallenge)
+        {
+            check02.SetActive(false);
+            star02.SetActive(false);
+        }
+        // Reaching EndLevel always counts as finishing the level.
+        levelCompleted = true;
+        check01.SetActive(true);
+        star01.SetActive(true);
+        PlayerPrefs.SetInt("lvl11_finishLevel", levelCompleted ? 1 : 0);
+
+        // The trick and per-trick flags reach PlayerPrefs only here. The "Before" markers keep
+        // their Start state.
+        if (trickCompleted)
+        {
+            check03.SetActive(true);
+            star03.SetActive(true);
+            Debug.Log("se activa el check trick completed");
+            PlayerPrefs.SetInt("lvl11_trickCompleted", trickCompleted ? 1 : 0);
+        }
+        else if (!trickCompleted)
+        {
+            check03.SetActive(false);
+            star03.SetActive(false);
+        }
+
+        if (pointsPerTrick)
+        {
+            check04.SetActive(true);
+            star04.SetActive(true);
+            Debug.Log("se activa la minima puntuacion en el aire");
+            PlayerPrefs.SetInt("lvl11_PointsPerTrick", pointsPerTrick ? 1 : 0);
+        }
+        else if (!pointsPerTrick)
+        {
+            check04.SetActive(false);
+            star04.SetActive(false);
+        }
+    }
+
+    public void PointsPerTricks(Notification notification)
+    {
+        if (notification == null)
+        {
+            throw new System.ArgumentNullException("notification");
+        }
+        // Latches at 600 or more (599 does not count) and stays true for the run.
+        pointsPerTrick |= ScoreManager.scoreCount >= 600;
+    }
+
+    /// <summary>
+    /// If EndLevel runs inside the 2-second wait, goal 3 is not saved for this run.
+    /// </summary>
+    IEnumerator WaitToSetOk()
+    {
+        yield return new WaitForSeconds(2f);
+        trickCompleted = true;
+    }
+}

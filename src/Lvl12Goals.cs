@@ -1,0 +1,250 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Goal tracker for level 12. Each goal has a saved flag, a checkmark, a "Before" marker and a
+/// star. The Awake labels must match the thresholds in EndLevel and PointsPerTricks.
+/// </summary>
+public class Lvl12Goals : MonoBehaviour
+{
+    /// <summary>
+    /// Static and shared by every instance. Holds the best score saved under "lvl12_HiScore".
+    /// </summary>
+    public static float hiScoreCount;
+    public Text hiScoreText;
+
+    public bool levelCompleted;
+    public bool pointsLevelChallenge;
+    public bool trickCompleted;
+    public bool pointsPerTrick;
+
+
+    public GameObject check01;
+    public GameObject check02;
+    public GameObject check03;
+    public GameObject check04;
+
+    public GameObject star01;
+    public GameObject star02;
+    public GameObject star03;
+    public GameObject star04;
+
+    /// <summary>
+    /// Stars earned on this level, from 0 to 4, recomputed every frame.
+    /// </summary>
+    public static int totalStarsPerLevel;
+    int _star01, _star02, _star03, _star04;
+
+    public Text _1, _2, _3, _4;
+
+    public GameObject check01Before, check02Before, check03Before, check04Before;
+
+
+    /// <summary>
+    /// Missing keys read as 0, so a fresh install starts with every goal false and a high score of
+    /// 0.
+    /// </summary>
+    void SaveLoadPlayerPrefs()
+    {
+        hiScoreCount = PlayerPrefs.GetFloat("lvl12_HiScore", 0);
+        levelCompleted = PlayerPrefs.GetInt("lvl12_finishLevel") != 0;
+        pointsLevelChallenge = PlayerPrefs.GetInt("lvl12_pointsLevelChallenge") != 0;
+        trickCompleted = PlayerPrefs.GetInt("lvl12_trickCompleted") != 0;
+        pointsPerTrick = PlayerPrefs.GetInt("lvl12_PointsPerTrick") != 0;
+    }
+
+    private void Awake() //se hace primero que todo el código para inicializar la acción que requerimos
+    {
+        _1.text = "Complete the level";
+        _2.text = "Score 1200 points";
+        _3.text = "Do a Backflip";
+        _4.text = "Score 700 in one trick";
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        SaveLoadPlayerPrefs();
+        NotificationCenter.DefaultCenter().AddObserver(this, "EndLevel");
+        // Each registered name matches a public handler method below.
+        NotificationCenter.DefaultCenter().AddObserver(this, "BackFlip");
+        NotificationCenter.DefaultCenter().AddObserver(this, "PointsPerTricks");
+
+        check01.SetActive(false);
+        check02.SetActive(false);
+        check03.SetActive(false);
+        check04.SetActive(false);
+
+        check01Before.SetActive(false);
+        check02Before.SetActive(false);
+        check03Before.SetActive(false);
+        check04Before.SetActive(false);
+
+
+        // GameObject.Find sees only active objects, so the stars must be active when Start runs.
+        star01 = GameObject.Find("lvl12_star01");
+        star02 = GameObject.Find("lvl12_star02");
+        star03 = GameObject.Find("lvl12_star03");
+        star04 = GameObject.Find("lvl12_star04");
+
+        star01.SetActive(false);
+        star02.SetActive(false);
+        star03.SetActive(false);
+        star04.SetActive(false);
+
+        if (levelCompleted)
+        {
+            check01.SetActive(true);
+            check01Before.SetActive(true);
+            star01.SetActive(true);
+            // Only Start sets these counters, so goals earned during this run add no stars until
+            // the level loads again.
+            _star01 = 1;
+        }
+        else if (!levelCompleted)
+        {
+            check01.SetActive(false);
+            check01Before.SetActive(false);
+            star01.SetActive(false);
+        }
+        if (pointsLevelChallenge)
+        {
+            check02.SetActive(true);
+            check02Before.SetActive(true);
+            star02.SetActive(true);
+            _star02 = 1;
+        }
+        else if (!pointsLevelChallenge)
+        {
+            check02.SetActive(false);
+            check02Before.SetActive(false);
+            star02.SetActive(false);
+        }
+        if (trickCompleted)
+        {
+            check03.SetActive(true);
+            check03Before.SetActive(true);
+            star03.SetActive(true);
+            _star03 = 1;
+        }
+        else if (!trickCompleted)
+        {
+            check03.SetActive(false);
+            check03Before.SetActive(false);
+            star03.SetActive(false);
+        }
+        if (pointsPerTrick)
+        {
+            check04.SetActive(true);
+            check04Before.SetActive(true);
+            star04.SetActive(true);
+            _star04 = 1;
+        }
+        else if (!pointsPerTrick)
+        {
+            check04.SetActive(false);
+            check04Before.SetActive(false);
+            star04.SetActive(false);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The "0" format rounds to a whole number, e.g. 1199.5 shows as 1200.
+        hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
+
+        totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);
+
+        if (Input.GetButtonUp("Space"))
+        {
+            PlayerPrefs.DeleteAll();
+            print("borrando todo..");
+        }
+    }
+
+    public void EndLevel(Notification notification)
+    {
+        if (notification == null)
+        {
+            throw new System.ArgumentNullException("notification");
+        }
+
+        print("estoy dentro de la notificacion Endlevel");
+
+        // Strictly greater, so a run that ties the saved best writes nothing.
+        if (ScoreManager.scoreCount > hiScoreCount)
+        {
+            hiScoreCount = ScoreManager.scoreCount;
+            PlayerPrefs.SetFloat("lvl12_HiScore", hiScoreCount);
+            print("guardo el highscore en el archivo");
+        }
+        // A run below 1200 keeps a goal earned earlier. The check and star are hidden only when it
+        // was never earned.
+        if (ScoreManager.scoreCount >= 1200)
+        {
+            pointsLevelChallenge = true;
+            check02.SetActive(true);
+            star02.SetActive(true);
+            PlayerPrefs.SetInt("lvl12_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
+            Debug.Log("obtengo puntuacion mínima del challenge");
+        }
+        else if (!pointsLevelChallenge)
+        {
+            check02.SetActive(false);
+            star02.SetActive(false);
+        }
+        // Reaching EndLevel always counts as finishing the level.
+        levelCompleted = true;
+        check01.SetActive(true);
+        star01.SetActive(true);
+        PlayerPrefs.SetInt("lvl12_finishLevel", levelCompleted ? 1 : 0);
+
+        // The trick and per-trick flags are written only here, so goals met in a run that never
+        // ends are not saved. The "Before" markers keep their Start state.
+        if (trickCompleted)
+        {
+            check03.SetActive(true);
+            star03.SetActive(true);
+            Debug.Log("se activa el check trick completed");
+            PlayerPrefs.SetInt("lvl12_trickCompleted", trickCompleted ? 1 : 0);
+        }
+        else if (!trickCompleted)
+        {
+            check03.SetActive(false);
+            star03.SetActive(false);
+        }
+
+        if (pointsPerTrick)
+        {
+            check04.SetActive(true);
+            star04.SetActive(true);
+            Debug.Log("se activa la minima puntuacion en el aire");
+            PlayerPrefs.SetInt("lvl12_PointsPerTrick", pointsPerTrick ? 1 : 0);
+        }
+        else if (!pointsPerTrick)
+        {
+            check04.SetActive(false);
+            star04.SetActive(false);
+        }
+    }
+
+    public void BackFlip(Notification notification)
+    {
+        if (notification == null)
+        {
+            throw new System.ArgumentException("notification");
+        }
+        // A BackFlip notification marks goal 3; it is saved only at EndLevel.
+        trickCompleted = true;
+    }
+
+    public void PointsPerTricks(Notification notification)
+    {
+        if (notification == null)
+        {
+            throw new System.ArgumentNullException("notification");
+        }
+        // Latches at 700 or more (699 does not count) and stays true for the run.
+        pointsPerTrick |= ScoreManager.scoreCount >= 700;
+    }
+}
