@@ -82,9 +82,13 @@ namespace UnityEngine
             return default;
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
+
+        public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(System.Type componentType)
         {
-            T c = new T();
+            Component c = (Component)System.Activator.CreateInstance(componentType);
             c.gameObject = this;
             components.Add(c);
             Engine.Added(c);
