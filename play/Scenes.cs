@@ -531,7 +531,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Ground from x -20 to 3000 with its top at 0, the start zones, a raised box at 150 to 170, a
+    /// Ground from x -20 to 3000 with its top at 0, the start zones, a raised box at 150 to 190, a
     /// small-jump zone at 250, a snow machine at 400 to 406 and the finish at 600.
     /// </summary>
     static void Track(PlayerController player)
@@ -543,7 +543,7 @@ public static class Scenes
         Box(ground, 3020, 0.2f, true, 1);
         Box(Make("StartLevel", track, 0, 1, "StartLevel"), 4, 4, true);
         Box(Make("StartZone", track, 5, 1, "Start"), 10, 4, true);
-        Box(Make("Box", track, 160, 1.25f, "box"), 20, 0.5f, false);
+        Box(Make("Box", track, 170, 1.25f, "box"), 40, 0.5f, false);
         Box(Make("JumpZone", track, 255, 1, "Jump"), 10, 4, true);
         Box(Make("MaquinaNieve", track, 403, 1.5f), 6, 3, false);
         Box(Make("MaquinaNieveSuperior", track, 403, 3.1f, "MaquinaNieveSuperior"), 6, 0.4f, true);

@@ -1,3 +1,5 @@
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class MenuTests : Game
@@ -19,5 +21,40 @@ public class MenuTests : Game
         Do("click BackPersonalization", "wait 1.1");
         Assert.True(Shown("CanvasWordls"));
         Assert.False(Shown("CanvasPersonalization"));
+    }
+
+    [Fact]
+    public void RatePromptOpensOncePerWorldAndNeverAgainOnceRated()
+    {
+        Launch("Worlds");
+        Do("click UnlockAll", "wait 0.1", "click Amateur", "click AmateurReturn");
+        Assert.True(Shown("CanvasRateMe"));
+        Do("click RateMeReturn", "click Amateur", "click AmateurReturn");
+        Assert.False(Shown("CanvasRateMe"));
+        Assert.Equal(0, PlayerPrefs.GetInt("openRateAmateur"));
+        Assert.Equal(1, PlayerPrefs.GetInt("openRateRocky"));
+
+        StringWriter output = new StringWriter();
+        Program.Output = output;
+        Do("click Rocky", "click RockyReturn", "click RateButton");
+        Assert.Contains("Opening URL: " + Get<GiveMeFive>().ANDROID_RATE_URL, output.ToString());
+        Assert.False(Shown("CanvasRateMe"));
+
+        Launch("Worlds");
+        Do("click UnlockAll", "wait 0.1", "click Pro", "click ProReturn");
+        Assert.False(Shown("CanvasRateMe"));
+    }
+
+    [Fact]
+    public void WorldsOpenByTheSavedStarTotalWhichOnlyGrows()
+    {
+        PlayerPrefs.SetFloat("SaveStarsLvls", 25);
+        Launch("Worlds");
+        Do("wait 0.1");
+        Assert.True(GameObject.Find("Rocky").GetComponent<UnityEngine.UI.Button>().interactable);
+        Assert.False(GameObject.Find("Pro").GetComponent<UnityEngine.UI.Button>().interactable);
+        Assert.False(Shown("RockyLocked"));
+        Assert.True(Shown("ProLocked"));
+        Assert.Equal(25, PlayerPrefs.GetFloat("SaveStarsLvls"));
     }
 }

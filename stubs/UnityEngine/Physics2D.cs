@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine's 2D physics (not the engine itself), plain: bodies fall with
-// gravity and take forces, a body does not sink into a solid collider below it, and trigger
+// gravity and take forces, a body does not sink into a solid collider below it and slows by
+// friction while it rests on one, and trigger
 // contacts send OnTriggerEnter2D, OnTriggerStay2D and OnTriggerExit2D to the scripts on both
 // objects. Boxes are axis-aligned; rotation and scale do not change them.
 using System.Collections.Generic;
@@ -64,6 +65,8 @@ namespace UnityEngine
     {
         public static Vector2 gravity = new Vector2(0, -9.81f);
 
+        const float friction = 0.4f;
+
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
         internal static void Step(float dt)
@@ -106,6 +109,7 @@ namespace UnityEngine
             body.velocity += (gravity * body.gravityScale + body.force / body.mass) * dt;
             body.force = Vector2.zero;
             body.transform.position += (Vector3)(body.velocity * dt);
+            bool supported = false;
             foreach (Collider2D mine in own)
             {
                 foreach (Collider2D solid in colliders.Where(c => !c.isTrigger && c.attachedRigidbody != body))
@@ -114,8 +118,15 @@ namespace UnityEngine
                     {
                         body.transform.position += new Vector3(0, solid.Max.y - mine.Min.y, 0);
                         body.velocity.y = Mathf.Clamp(body.velocity.y, 0, float.MaxValue);
+                        supported = true;
                     }
                 }
+            }
+            if (supported)
+            {
+                // Sliding on a surface loses speed as with the engine's default friction of 0.4.
+                float slowing = friction * -gravity.y * body.gravityScale * dt;
+                body.velocity.x = Mathf.Clamp(Mathf.Abs(body.velocity.x) - slowing, 0, float.MaxValue) * (body.velocity.x < 0 ? -1 : 1);
             }
         }
 
