@@ -253,7 +253,8 @@ public static class Program
                             body.transform.position.x, body.transform.position.y, body.velocity.x, body.velocity.y, body.transform.eulerAngles.z);
                         break;
                     case UnityEngine.Camera camera:
-                        now[name + " size"] = camera.orthographicSize.ToString("0.0", CultureInfo.InvariantCulture);
+                        now[name + " view"] = string.Format(CultureInfo.InvariantCulture, "x {0:0} y {1:0} size {2:0.0}",
+                            camera.transform.position.x, camera.transform.position.y, camera.orthographicSize);
                         break;
                 }
             }
