@@ -48,6 +48,9 @@ public abstract class Game
         }
     }
 
+    /// <summary>A live object, shown or hidden.</summary>
+    protected static GameObject Named(string name) => Engine.AllObjects.First(o => o.name == name);
+
     protected static bool Shown(string name) => GameObject.Find(name) != null;
 
     protected static T Get<T>() where T : Component => Engine.AllObjects.Select(o => o.GetComponent<T>()).First(c => c != null);
