@@ -559,15 +559,15 @@ public static class Scenes
         house.AddComponent<PS_House>().player = player;
     }
 
-    /// <summary>The teaser's intro on A, trick keys, and the helicopter the rider catches at x 100.</summary>
+    /// <summary>The teaser's intro on A, trick keys, and the helicopter the rider meets from x 100 to 160.</summary>
     static void Teaser(PlayerController player, ElementoInteractivo push, TricksManager tricksManager)
     {
         Intro intro = Make("Intro").AddComponent<Intro>();
         intro.press = push;
         intro.player = player;
         Make("ControlPlayerTeaser").AddComponent<ControlPlayerTeaser>().tricks = tricksManager;
-        GameObject helicopter = Make("Helicopter", null, 100, 3, "HelicopterTouch");
-        Box(helicopter, 4, 6, true);
+        GameObject helicopter = Make("Helicopter", null, 130, 3, "HelicopterTouch");
+        Box(helicopter, 60, 6, true);
         helicopter.AddComponent<ParticleSystem>();
         Sound(helicopter, true);
         ControlPlayerHelicopter control = helicopter.AddComponent<ControlPlayerHelicopter>();

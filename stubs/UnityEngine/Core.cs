@@ -136,6 +136,10 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
+            if (destroyed)
+            {
+                throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+            }
             gameObject.SendMessage(methodName, value, options);
         }
     }
@@ -201,6 +205,11 @@ namespace UnityEngine
         public void Rotate(float xAngle, float yAngle, float zAngle) { angle = Wrap(angle + zAngle); }
 
         static float Wrap(float degrees) => ((degrees % 360) + 360) % 360;
+    }
+
+    public class MissingReferenceException : System.Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
     }
 
     public sealed class Coroutine
