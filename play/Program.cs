@@ -21,8 +21,7 @@ public static class Program
     static Dictionary<string, string> screen = new Dictionary<string, string>();
     static Dictionary<string, string> parents = new Dictionary<string, string>();
     static string lastScene;
-    static string lastLog;
-    static int repeats;
+    static Dictionary<string, int> repeats = new Dictionary<string, int>();
 
     public static int Main(string[] args)
     {
@@ -146,26 +145,25 @@ public static class Program
 
     static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
+    /// <summary>Each line once per command as it comes; its repeats are counted at the end of the command.</summary>
     static void Log(string message, string stackTrace, LogType type)
     {
-        if (message == lastLog)
+        if (repeats.ContainsKey(message))
         {
-            repeats++;
+            repeats[message]++;
             return;
         }
-        FlushLog();
-        lastLog = message;
+        repeats[message] = 0;
         Output.WriteLine(type == LogType.Log ? message : type + ": " + message);
     }
 
     static void FlushLog()
     {
-        if (repeats > 0)
+        foreach (KeyValuePair<string, int> repeat in repeats.Where(r => r.Value > 0))
         {
-            Output.WriteLine("  (" + repeats + " more times)");
+            Output.WriteLine("  (" + repeat.Key + ": " + repeat.Value + " more times)");
         }
-        repeats = 0;
-        lastLog = null;
+        repeats.Clear();
     }
 
     /// <summary>
