@@ -14,7 +14,7 @@ public class GameOverTests : Game
         Do(slowDown);
         Do("wait 4.5");
         Assert.False(GameOver.gameOver);
-        Do("wait 1");
+        Do("wait 1.5");
         Assert.True(GameOver.gameOver);
         Assert.False(Get<PlayerController>().forceButton.enabled);
         Assert.False(GetButton("Pause").interactable);

@@ -45,7 +45,7 @@ namespace UnityEngine
         {
             SceneManager.LoadPending();
             Time.frameCount++;
-            Time.time += FrameTime;
+            Time.time = (float)(Time.frameCount / 60.0);
             RunStarts();
             fixedTimeLeft += FrameTime;
             while (fixedTimeLeft >= Time.fixedDeltaTime - 1e-6f)
@@ -80,6 +80,9 @@ namespace UnityEngine
             SceneManager.Clear();
             Input.Clear();
             AudioListener.pause = false;
+            Time.frameCount = 0;
+            Time.time = 0;
+            fixedTimeLeft = 0;
         }
 
         internal static void Build(Action builder)
