@@ -191,12 +191,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = method.Invoke(script, method.GetParameters().Length == 1 ? new[] { value } : null);
-                if (result is IEnumerator routine && message != null && withValue == false && IsMessage(message))
-                {
-                    StartCoroutine(script, routine, null);
-                }
-                return result;
+                return method.Invoke(script, method.GetParameters().Length == 1 ? new[] { value } : null);
             }
             catch (TargetInvocationException e)
             {
@@ -204,8 +199,6 @@ namespace UnityEngine
                 return null;
             }
         }
-
-        static bool IsMessage(string name) => name == "Start" || name == "Awake";
 
         static MethodInfo Method(Type type, string name, bool withValue)
         {
