@@ -35,10 +35,10 @@ namespace UnityEngine
             public bool stopped;
         }
 
-        internal static IEnumerable<GameObject> Live() => objects.Where(o => !o.destroyed).ToList();
+        internal static List<GameObject> Live() => objects.Where(o => !o.destroyed).ToList();
 
         /// <summary>Every live object, for the start's screen print.</summary>
-        public static IReadOnlyList<GameObject> AllObjects => Live().ToList();
+        public static IReadOnlyList<GameObject> AllObjects => Live();
 
         /// <summary>Runs one frame of 1/60 s of game time.</summary>
         public static void Frame()
@@ -342,7 +342,6 @@ namespace UnityEngine
                 scripts.Remove(c as MonoBehaviour);
             }
             objects.Remove(o);
-            routines.RemoveAll(r => r.owner.gameObject == (Object)o || r.owner.destroyed);
         }
 
         internal static void Keep(Object target)

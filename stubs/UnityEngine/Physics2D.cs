@@ -71,8 +71,9 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
-            List<Collider2D> colliders = Engine.AllObjects.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.Working).ToList();
-            foreach (Rigidbody2D body in Engine.AllObjects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            IReadOnlyList<GameObject> objects = Engine.AllObjects;
+            List<Collider2D> colliders = objects.SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.Working).ToList();
+            foreach (Rigidbody2D body in objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
                 Move(body, dt, colliders);
             }
