@@ -55,5 +55,7 @@ public abstract class Game
 
     protected static T Get<T>() where T : Component => Engine.AllObjects.Select(o => o.GetComponent<T>()).First(c => c != null);
 
+    protected static bool Interactable(string name) => GameObject.Find(name).GetComponent<Button>().interactable;
+
     protected static string TextOf(string name) => GameObject.Find(name).GetComponent<Text>().text;
 }

@@ -17,7 +17,7 @@ public class GameOverTests : Game
         Do("wait 1.5");
         Assert.True(GameOver.gameOver);
         Assert.False(Get<PlayerController>().forceButton.enabled);
-        Assert.False(GetButton("Pause").interactable);
+        Assert.False(Interactable("Pause"));
         Do("wait 1.1");
         Assert.True(Shown("FinishLevel"));
         Assert.False(Shown("InfoLevelCompleted"));
@@ -26,7 +26,7 @@ public class GameOverTests : Game
         Do("click OK", "hold D", "wait 12");
         Assert.True(Get<PlayerController>().crushed);
         Assert.Equal("CRUSHED!", TextOf("Trick1"));
-        Assert.False(GetButton("Pause").interactable);
+        Assert.False(Interactable("Pause"));
         Do("state Player Crushed", "release D", "wait 3");
         Assert.True(GameOver.gameOver);
         Assert.True(Shown("FinishLevel"));
@@ -41,6 +41,4 @@ public class GameOverTests : Game
         Assert.False(GameOver.gameOver);
         Assert.False(Shown("FinishLevel"));
     }
-
-    static UnityEngine.UI.Button GetButton(string name) => UnityEngine.GameObject.Find(name).GetComponent<UnityEngine.UI.Button>();
 }

@@ -51,8 +51,8 @@ public class MenuTests : Game
         PlayerPrefs.SetFloat("SaveStarsLvls", 25);
         Launch("Worlds");
         Do("wait 0.1");
-        Assert.True(GameObject.Find("Rocky").GetComponent<UnityEngine.UI.Button>().interactable);
-        Assert.False(GameObject.Find("Pro").GetComponent<UnityEngine.UI.Button>().interactable);
+        Assert.True(Interactable("Rocky"));
+        Assert.False(Interactable("Pro"));
         Assert.False(Shown("RockyLocked"));
         Assert.True(Shown("ProLocked"));
         Assert.Equal(25, PlayerPrefs.GetFloat("SaveStarsLvls"));

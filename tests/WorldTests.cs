@@ -70,13 +70,13 @@ public class WorldTests : Game
         Do("wait 0.1");
         Assert.Equal("5", TextOf("StarsText"));
         Assert.Equal(5, PlayerPrefs.GetFloat("SaveStarsLvls"));
-        Assert.True(GameObject.Find("Amateur").GetComponent<Button>().interactable);
-        Assert.False(GameObject.Find("Rocky").GetComponent<Button>().interactable);
+        Assert.True(Interactable("Amateur"));
+        Assert.False(Interactable("Rocky"));
         Do("click UnlockAll", "wait 0.1");
-        Assert.True(GameObject.Find("Competition").GetComponent<Button>().interactable);
+        Assert.True(Interactable("Competition"));
         Do("click DeleteAll", "wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt("lvl06_finishLevel"));
         Assert.Equal(5, PlayerPrefs.GetFloat("SaveStarsLvls"));
-        Assert.False(GameObject.Find("Rocky").GetComponent<Button>().interactable);
+        Assert.False(Interactable("Rocky"));
     }
 }
