@@ -97,6 +97,7 @@ public class Lvl01Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive(true);
 		star01.SetActive(true);
+		_star01 = 1;
 		// Reaching EndLevel always marks the level finished; there is no score condition.
 		PlayerPrefs.SetInt("lvl01_finishLevel", levelCompleted ? 1 : 0);
 
@@ -109,7 +110,7 @@ public class Lvl01Goals : MonoBehaviour
         hiScoreText.text = "High Score: " + hiScoreCount.ToString("0"); 
 		totalStarsPerLevel = _star01;
 		
-		if (Input.GetButtonUp ("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space"))
 		{
 			// This clears every level's saved data.
 			PlayerPrefs.DeleteAll();

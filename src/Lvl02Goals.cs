@@ -82,7 +82,7 @@ public class Lvl02Goals : MonoBehaviour {
 		totalStarsPerLevel = _star01;
 
 		//////////////////////////////BORRANDO TODO EN EL PLAYER PREFS/////////////
-		if (Input.GetButtonUp("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -112,6 +112,7 @@ public class Lvl02Goals : MonoBehaviour {
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         //Guardo en PLAYERPREFS
         PlayerPrefs.SetInt("lvl02_finishLevel", levelCompleted ? 1 : 0);
 

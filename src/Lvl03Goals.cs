@@ -115,7 +115,7 @@ public class Lvl03Goals : MonoBehaviour {
 
 
 		/////////////////BORRAR TODO EN PLAYERPREFS!!!
-		if (Input.GetButtonUp("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -147,6 +147,7 @@ public class Lvl03Goals : MonoBehaviour {
 
 
         star01.SetActive(true);
+        _star01 = 1;
 
 
 
@@ -163,6 +164,7 @@ public class Lvl03Goals : MonoBehaviour {
         {
             check03.SetActive(true);
 			star03.SetActive(true);
+			_star03 = 1;
 			
             Debug.Log("se activa el check trick completed");
             //Guardo en PLAYERPREFS

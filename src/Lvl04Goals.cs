@@ -117,7 +117,7 @@ public class Lvl04Goals : MonoBehaviour {
 
 
 		/////////////////BORRAR TODO EN PLAYERPREFS!!!
-		if (Input.GetButtonUp("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -149,6 +149,7 @@ public class Lvl04Goals : MonoBehaviour {
 
 
         star01.SetActive(true);
+        _star01 = 1;
 
 
 
@@ -164,6 +165,7 @@ public class Lvl04Goals : MonoBehaviour {
         {
             check03.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			
             Debug.Log("se activa el check trick completed");
             //Guardo en PLAYERPREFS

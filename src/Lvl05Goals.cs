@@ -115,7 +115,7 @@ public class Lvl05Goals : MonoBehaviour {
 
 
 		/////////////////BORRAR TODO EN PLAYERPREFS!!!
-		if (Input.GetButtonUp("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -143,6 +143,7 @@ public class Lvl05Goals : MonoBehaviour {
 
 
         star01.SetActive(true);
+        _star01 = 1;
 
 
 
@@ -159,6 +160,7 @@ public class Lvl05Goals : MonoBehaviour {
         {
             check03.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			
             Debug.Log("se activa el check trick completed");
             //Guardo en PLAYERPREFS

@@ -19,8 +19,8 @@ public class Lvl06Goals : MonoBehaviour {
     //stars
     public GameObject star01, star02, star03, star04;
     /// <summary>
-    /// Static, so one value is shared by every instance and by other scripts. It counts only goals
-    /// saved before this run started, because the _star fields are set in Start alone.
+    /// Static, so one value is shared by every instance and by other scripts. It counts the goals
+    /// saved before this run, set in Start, and those met in it, set in EndLevel.
     /// </summary>
     public static int totalStarsPerLevel;
     private int _star01, _star02, _star03, _star04;
@@ -94,7 +94,7 @@ public class Lvl06Goals : MonoBehaviour {
         if (levelCompleted == true)
         {
             // A saved goal shows both the in-level tick and the "before" tick and adds one star to
-            // the total. Goals met during this run never set _star01 to _star04.
+            // the total. Goals met during this run set _star01 to _star04 in EndLevel.
             check01.SetActive(true);
             check01Before.SetActive(true);
             star01.SetActive(true);
@@ -162,7 +162,7 @@ public class Lvl06Goals : MonoBehaviour {
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
         //Comando para borrar el archivo de Player Prefs Key/Value dictionary
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -200,6 +200,7 @@ public class Lvl06Goals : MonoBehaviour {
             //y se hace aparecer el check
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl06_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -216,6 +217,7 @@ public class Lvl06Goals : MonoBehaviour {
         //y se hace aparecer el check
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         // Reaching EndLevel alone marks the level finished; no score is required.
         PlayerPrefs.SetInt("lvl06_finishLevel", levelCompleted ? 1 : 0);
 
@@ -225,6 +227,7 @@ public class Lvl06Goals : MonoBehaviour {
             //y se hace aparecer el check
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
 
             Debug.Log("se activa el check trick completed");
             // Only 1 is ever written here, so once saved a goal stays met until the keys are
@@ -242,6 +245,7 @@ public class Lvl06Goals : MonoBehaviour {
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
 
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl06_PointsPerTrick", pointsPerTrick ? 1 : 0);

@@ -19,7 +19,7 @@ public class Lvl07Goals : MonoBehaviour {
     //stars
     public GameObject star01, star02, star03, star04;
     /// <summary>
-    /// Static and shared. It counts only goals loaded in Start, not goals met during this run.
+    /// Static and shared. It counts goals loaded in Start and goals met in EndLevel.
     /// </summary>
     public static int totalStarsPerLevel;
     private int _star01, _star02, _star03, _star04;
@@ -154,7 +154,7 @@ public class Lvl07Goals : MonoBehaviour {
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
         //Comando para borrar el archivo de Player Prefs Key/Value dictionary
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -191,6 +191,7 @@ public class Lvl07Goals : MonoBehaviour {
             //y se hace aparecer el check
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl07_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -206,6 +207,7 @@ public class Lvl07Goals : MonoBehaviour {
         //y se hace aparecer el check
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         // Finishing is recorded on any EndLevel, whatever the score.
         PlayerPrefs.SetInt("lvl07_finishLevel", levelCompleted ? 1 : 0);
 
@@ -215,6 +217,7 @@ public class Lvl07Goals : MonoBehaviour {
             //y se hace aparecer el check
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             
             Debug.Log("se activa el check trick completed");
             // Only 1 is written, so a saved goal is never turned back off here.
@@ -231,6 +234,7 @@ public class Lvl07Goals : MonoBehaviour {
         {
             check04.SetActive(true);    
             star04.SetActive(true);
+            _star04 = 1;
             
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl07_PointsPerTrick", pointsPerTrick ? 1 : 0);

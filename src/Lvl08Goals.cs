@@ -19,8 +19,8 @@ public class Lvl08Goals : MonoBehaviour {
     //stars
     public GameObject star01, star02, star03, star04;
     /// <summary>
-    /// Static and shared. It reflects only goals saved before this run, since _star01 to _star04
-    /// are set in Start alone.
+    /// Static and shared. It counts goals saved before this run, set in Start, and those met
+    /// in EndLevel.
     /// </summary>
     public static int totalStarsPerLevel;
     private int _star01, _star02, _star03, _star04;
@@ -150,7 +150,7 @@ public class Lvl08Goals : MonoBehaviour {
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
         //Comando para borrar el archivo de Player Prefs Key/Value dictionary
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -187,6 +187,7 @@ public class Lvl08Goals : MonoBehaviour {
             //y se hace aparecer el check
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl08_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -203,6 +204,7 @@ public class Lvl08Goals : MonoBehaviour {
         //y se hace aparecer el check
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         // Any EndLevel marks the level finished, regardless of score.
         PlayerPrefs.SetInt("lvl08_finishLevel", levelCompleted ? 1 : 0);
 
@@ -212,6 +214,7 @@ public class Lvl08Goals : MonoBehaviour {
             //y se hace aparecer el check
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
 
             Debug.Log("se activa el check trick completed");
             // Only 1 is ever written, so a saved goal stays met until the keys are deleted.
@@ -228,6 +231,7 @@ public class Lvl08Goals : MonoBehaviour {
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
 
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl08_PointsPerTrick", pointsPerTrick ? 1 : 0);

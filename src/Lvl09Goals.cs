@@ -139,13 +139,13 @@ public class Lvl09Goals : MonoBehaviour {
 		// The "0" format rounds to a whole number, e.g. 1234.6 shows as 1235.
 		hiScoreText.text = "High Score: "+hiScoreCount.ToString("0");
 
-		// The star fields are set only in Start, so goals met this run count toward the total (0
-		// to 4) only after the next load.
+		// The star fields are set in Start from saved goals and in EndLevel for goals met this run
+		// (total 0 to 4).
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 		// DeleteAll wipes every saved key for all levels, but the values already loaded here stay
 		// in memory until the next Start.
-		if (Input.GetButtonUp ("Space")) {
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) {
 			PlayerPrefs.DeleteAll ();
 			print ("borrando todo..");
 		}
@@ -167,6 +167,7 @@ public class Lvl09Goals : MonoBehaviour {
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 			PlayerPrefs.SetInt("lvl09_pointsLevelChallenge", pointsLevelChallenge?1:0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");	
 		} else if (pointsLevelChallenge == false) {
@@ -177,6 +178,7 @@ public class Lvl09Goals : MonoBehaviour {
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt("lvl09_finishLevel", levelCompleted?1:0);
 
 		// The trick and per-trick flags are set during play but saved only here, so they are lost
@@ -184,6 +186,7 @@ public class Lvl09Goals : MonoBehaviour {
 		if (trickCompleted == true) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt("lvl09_trickCompleted", trickCompleted?1:0);
 		} else if (trickCompleted == false) {
@@ -194,6 +197,7 @@ public class Lvl09Goals : MonoBehaviour {
 		if (pointsPerTrick == true) {
 			check04.SetActive (true);
 			star04.SetActive (true);			
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl09_PointsPerTrick", pointsPerTrick?1:0);
 		} else if (pointsPerTrick == false) {

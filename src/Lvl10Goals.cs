@@ -100,8 +100,7 @@ public class Lvl10Goals : MonoBehaviour
             check01.SetActive(true);
             check01Before.SetActive(true);
             star01.SetActive(true);
-            // Only Start sets these counters, so goals earned during the current run add no stars
-            // until the level loads again.
+            // Start sets these counters from saved goals, EndLevel for goals earned in the current run.
             _star01 = 1;
         }
         else if (!levelCompleted)
@@ -159,7 +158,7 @@ public class Lvl10Goals : MonoBehaviour
 
         totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -189,6 +188,7 @@ public class Lvl10Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl10_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -201,6 +201,7 @@ public class Lvl10Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl10_finishLevel", levelCompleted ? 1 : 0);
 
         // The trick and per-trick flags are written to PlayerPrefs only here. A goal met in a run
@@ -210,6 +211,7 @@ public class Lvl10Goals : MonoBehaviour
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             PlayerPrefs.SetInt("lvl10_trickCompleted", trickCompleted ? 1 : 0);
         }
@@ -223,6 +225,7 @@ public class Lvl10Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl10_PointsPerTrick", pointsPerTrick ? 1 : 0);
         }

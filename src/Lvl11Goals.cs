@@ -102,8 +102,7 @@ public class Lvl11Goals : MonoBehaviour
             check01.SetActive(true);
             check01Before.SetActive(true);
             star01.SetActive(true);
-            // Only Start sets these counters, so stars earned this run are counted after the next
-            // load.
+            // Start sets these counters from saved goals, EndLevel for stars earned this run.
             _star01 = 1;
         }
         else if (!levelCompleted)
@@ -161,7 +160,7 @@ public class Lvl11Goals : MonoBehaviour
 
         totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -198,6 +197,7 @@ public class Lvl11Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl11_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -210,6 +210,7 @@ public class Lvl11Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl11_finishLevel", levelCompleted ? 1 : 0);
 
         // The trick and per-trick flags reach PlayerPrefs only here. The "Before" markers keep
@@ -218,6 +219,7 @@ public class Lvl11Goals : MonoBehaviour
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             PlayerPrefs.SetInt("lvl11_trickCompleted", trickCompleted ? 1 : 0);
         }
@@ -231,6 +233,7 @@ public class Lvl11Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl11_PointsPerTrick", pointsPerTrick ? 1 : 0);
         }

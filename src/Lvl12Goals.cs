@@ -96,8 +96,7 @@ public class Lvl12Goals : MonoBehaviour
             check01.SetActive(true);
             check01Before.SetActive(true);
             star01.SetActive(true);
-            // Only Start sets these counters, so goals earned during this run add no stars until
-            // the level loads again.
+            // Start sets these counters from saved goals, EndLevel for goals earned this run.
             _star01 = 1;
         }
         else if (!levelCompleted)
@@ -155,7 +154,7 @@ public class Lvl12Goals : MonoBehaviour
 
         totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -185,6 +184,7 @@ public class Lvl12Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl12_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -197,6 +197,7 @@ public class Lvl12Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl12_finishLevel", levelCompleted ? 1 : 0);
 
         // The trick and per-trick flags are written only here, so goals met in a run that never
@@ -205,6 +206,7 @@ public class Lvl12Goals : MonoBehaviour
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             PlayerPrefs.SetInt("lvl12_trickCompleted", trickCompleted ? 1 : 0);
         }
@@ -218,6 +220,7 @@ public class Lvl12Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl12_PointsPerTrick", pointsPerTrick ? 1 : 0);
         }

@@ -29,8 +29,8 @@ public class Lvl15Goals : MonoBehaviour {
 	/// </summary>
 	public static int totalStarsPerLevel;
 	/// <summary>
-	/// Set to 1 only in Start from saved flags. EndLevel never changes them, so the total reflects
-	/// progress as saved when the scene began.
+	/// Set to 1 in Start from saved flags and in EndLevel for goals met this run, so the total
+	/// reflects the progress saved so far.
 	/// </summary>
 	private int _star01;
 	private int _star02;
@@ -157,7 +157,7 @@ public class Lvl15Goals : MonoBehaviour {
 		hiScoreText.text = "High Score: " + hiScoreCount.ToString ("0");
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-		if (Input.GetButtonUp ("Space")) {
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) {
 			PlayerPrefs.DeleteAll();
 			print ("borrando todo..");
 		}
@@ -185,6 +185,7 @@ public class Lvl15Goals : MonoBehaviour {
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 			PlayerPrefs.SetInt ("lvl15_pointsLevelChallenge", (pointsLevelChallenge == true ? 1 : 0));
 			Debug.Log ("obtengo puntuacion mínima del challenge");
 		} else if (!pointsLevelChallenge) {
@@ -196,12 +197,14 @@ public class Lvl15Goals : MonoBehaviour {
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt ("lvl15_finishLevel", (levelCompleted == true ? 1 : 0));
 
 		// CONDICIONAL PARA EL TRICK CHALLENGE
 		if (trickCompleted) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			// The trick and one-trick flags are written to PlayerPrefs only here. A run that never
 			// reaches EndLevel saves neither.
@@ -215,6 +218,7 @@ public class Lvl15Goals : MonoBehaviour {
 		if (pointsPerTrick) {
 			check04.SetActive (true);
 			star04.SetActive (true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt ("lvl15_PointsPerTrick", (pointsPerTrick == true ? 1 : 0));
 		} else if (!pointsPerTrick) {

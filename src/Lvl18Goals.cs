@@ -125,8 +125,8 @@ public class Lvl18Goals : MonoBehaviour
 			
 			
 			star01.SetActive(true);
-			// The star counters are set only here, from saved flags. A challenge met during this
-			// run adds to totalStarsPerLevel only after Start runs again.
+			// The star counters are set here from saved flags, and in EndLevel for a challenge met
+			// during this run.
 			_star01 =1;
 			
 		}
@@ -214,6 +214,7 @@ public class Lvl18Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			PlayerPrefs.SetInt("lvl18_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
 		}
@@ -227,6 +228,7 @@ public class Lvl18Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive(true);
 		star01.SetActive(true);
+		_star01 = 1;
 		PlayerPrefs.SetInt("lvl18_finishLevel", levelCompleted ? 1 : 0);
 
 	
@@ -236,6 +238,7 @@ public class Lvl18Goals : MonoBehaviour
 		{
 			check03.SetActive(true);
 			star03.SetActive(true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt("lvl18_trickCompleted", trickCompleted ? 1 : 0);
 		}
@@ -251,6 +254,7 @@ public class Lvl18Goals : MonoBehaviour
 		{
 			check04.SetActive(true);
 			star04.SetActive(true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl18_PointsPerTrick", pointsPerTrick ? 1 : 0);
 		}
@@ -269,7 +273,7 @@ public class Lvl18Goals : MonoBehaviour
 		// This is static, so with several instances the last one updated this frame sets it.
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 		
-		if (Input.GetButtonUp ("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space"))
 		{
 			// This deletes every saved key, including the progress and high scores of other
 			// levels.

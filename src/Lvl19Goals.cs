@@ -118,8 +118,8 @@ public class Lvl19Goals : MonoBehaviour
 			
 			
 			star01.SetActive(true);
-			// The counters are set only from saved state, so stars won during this run are counted
-			// after the next Start.
+			// The counters are set here from saved state, and in EndLevel for stars won during this
+			// run.
 			_star01 =1;
 			
 		}
@@ -207,6 +207,7 @@ public class Lvl19Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			PlayerPrefs.SetInt("lvl19_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
 		}
@@ -220,6 +221,7 @@ public class Lvl19Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive(true);
 		star01.SetActive(true);
+		_star01 = 1;
 		PlayerPrefs.SetInt("lvl19_finishLevel", levelCompleted ? 1 : 0);
 		
 		
@@ -228,6 +230,7 @@ public class Lvl19Goals : MonoBehaviour
 		{
 			check03.SetActive(true);
 			star03.SetActive(true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt("lvl19_trickCompleted", trickCompleted ? 1 : 0);
 		}
@@ -243,6 +246,7 @@ public class Lvl19Goals : MonoBehaviour
 		{
 			check04.SetActive(true);
 			star04.SetActive(true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl19_PointsPerTrick", pointsPerTrick ? 1 : 0);
 		}
@@ -260,7 +264,7 @@ public class Lvl19Goals : MonoBehaviour
 		
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 		
-		if (Input.GetButtonUp ("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space"))
 		{
 			// This clears all PlayerPrefs, including every other level's progress.
 			PlayerPrefs.DeleteAll();

@@ -117,8 +117,7 @@ public class Lvl20Goals : MonoBehaviour
 			
 			
 			star01.SetActive(true);
-			// Only saved state feeds the counters, so stars earned this run are counted after the
-			// next Start.
+			// Saved state feeds the counters here, and EndLevel adds stars earned this run.
 			_star01 =1;
 			
 		}
@@ -206,6 +205,7 @@ public class Lvl20Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			PlayerPrefs.SetInt("lvl20_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
 		}
@@ -219,6 +219,7 @@ public class Lvl20Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive(true);
 		star01.SetActive(true);
+		_star01 = 1;
 		PlayerPrefs.SetInt("lvl20_finishLevel", levelCompleted ? 1 : 0);
 		
 		
@@ -227,6 +228,7 @@ public class Lvl20Goals : MonoBehaviour
 		{
 			check03.SetActive(true);
 			star03.SetActive(true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt("lvl20_trickCompleted", trickCompleted ? 1 : 0);
 		}
@@ -242,6 +244,7 @@ public class Lvl20Goals : MonoBehaviour
 		{
 			check04.SetActive(true);
 			star04.SetActive(true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl20_PointsPerTrick", pointsPerTrick ? 1 : 0);
 		}
@@ -259,7 +262,7 @@ public class Lvl20Goals : MonoBehaviour
 		
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 		
-		if (Input.GetButtonUp ("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space"))
 		{
 			// This removes the saved data of every level.
 			PlayerPrefs.DeleteAll();

@@ -110,8 +110,7 @@ public class Lvl21Goals : MonoBehaviour
 			
 			
 			star01.SetActive(true);
-			// Counters come only from saved state, so stars won in this run are counted after the
-			// next Start.
+			// Counters come from saved state here, and EndLevel adds stars won in this run.
 			_star01 =1;
 			
 		}
@@ -199,6 +198,7 @@ public class Lvl21Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive(true);
 			star02.SetActive(true);
+			_star02 = 1;
 			PlayerPrefs.SetInt("lvl21_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
 		}
@@ -212,6 +212,7 @@ public class Lvl21Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive(true);
 		star01.SetActive(true);
+		_star01 = 1;
 		PlayerPrefs.SetInt("lvl21_finishLevel", levelCompleted ? 1 : 0);
 
 	
@@ -220,6 +221,7 @@ public class Lvl21Goals : MonoBehaviour
 		{
 			check03.SetActive(true);
 			star03.SetActive(true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt("lvl21_trickCompleted", trickCompleted ? 1 : 0);
 		}
@@ -235,6 +237,7 @@ public class Lvl21Goals : MonoBehaviour
 		{
 			check04.SetActive(true);
 			star04.SetActive(true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl21_PointsPerTrick", pointsPerTrick ? 1 : 0);
 		}
@@ -252,7 +255,7 @@ public class Lvl21Goals : MonoBehaviour
 		
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 		
-		if (Input.GetButtonUp ("Space"))
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space"))
 		{
 			// This wipes saved progress for all levels, not only this one.
 			PlayerPrefs.DeleteAll();

@@ -36,8 +36,8 @@ public class Lvl22Goals : MonoBehaviour
     public GameObject star04;
 
     /// <summary>
-    /// This counts only the goals that were saved when Start ran, because the _star fields are set
-    /// nowhere else. A goal earned during this run adds to the count on the next Start.
+    /// This counts the goals that were saved when Start ran and those EndLevel sets in the _star
+    /// fields during this run.
     /// </summary>
     public static int totalStarsPerLevel;
     int _star01;
@@ -188,7 +188,7 @@ public class Lvl22Goals : MonoBehaviour
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
 
             PlayerPrefs.DeleteAll();
@@ -229,6 +229,7 @@ public class Lvl22Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl22_pointsLevelChallenge", pointsLevelChallenge == false ? 0 : 1);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -241,12 +242,14 @@ public class Lvl22Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl22_finishLevel", levelCompleted == false ? 0 : 1);
 
         if (trickCompleted == true)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // Trick flags are saved only here, so a trick from a run that never reaches EndLevel
             // is not kept.
@@ -262,6 +265,7 @@ public class Lvl22Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             // The ternary always writes 1 here, because pointsPerTrick was just tested true.
             PlayerPrefs.SetInt("lvl22_PointsPerTrick", pointsPerTrick == false ? 0 : 1);

@@ -32,8 +32,8 @@ public class Lvl23Goals : MonoBehaviour
     public GameObject star04;
 
     /// <summary>
-    /// The _star fields change only in Start, so this reflects goals saved before the scene began,
-    /// not ones earned in this run.
+    /// The _star fields are set in Start for goals saved before the scene began and in EndLevel
+    /// for ones earned in this run.
     /// </summary>
     public static int totalStarsPerLevel;
     int _star01;
@@ -182,7 +182,7 @@ public class Lvl23Goals : MonoBehaviour
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
 
             PlayerPrefs.DeleteAll();
@@ -213,6 +213,7 @@ public class Lvl23Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl23_pointsLevelChallenge", pointsLevelChallenge == false ? 0 : 1);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -225,12 +226,14 @@ public class Lvl23Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl23_finishLevel", levelCompleted == false ? 0 : 1);
 
         if (trickCompleted == true)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // The spin goal reaches PlayerPrefs only through this line, on EndLevel.
             PlayerPrefs.SetInt("lvl23_trickCompleted", trickCompleted == false ? 0 : 1);
@@ -245,6 +248,7 @@ public class Lvl23Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             // The value written is always 1, since the branch requires pointsPerTrick to be true.
             PlayerPrefs.SetInt("lvl23_PointsPerTrick", pointsPerTrick == false ? 0 : 1);

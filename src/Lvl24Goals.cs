@@ -35,8 +35,8 @@ public class Lvl24Goals : MonoBehaviour
     public GameObject star04;
 
     /// <summary>
-    /// This is summed from _star fields that are assigned only in Start. Goals earned in this run
-    /// count only after the next Start.
+    /// This is summed from _star fields that are assigned in Start and, for goals earned in this
+    /// run, in EndLevel.
     /// </summary>
     public static int totalStarsPerLevel;
     int _star01;
@@ -186,7 +186,7 @@ public class Lvl24Goals : MonoBehaviour
 
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
 
             PlayerPrefs.DeleteAll();
@@ -227,6 +227,7 @@ public class Lvl24Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl24_pointsLevelChallenge", pointsLevelChallenge == false ? 0 : 1);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -239,12 +240,14 @@ public class Lvl24Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl24_finishLevel", levelCompleted == false ? 0 : 1);
 
         if (trickCompleted == true)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // This is the only write of the trick goal, so a combo done in a run without EndLevel
             // is not saved.
@@ -260,6 +263,7 @@ public class Lvl24Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             // This always stores 1, since the enclosing test requires true.
             PlayerPrefs.SetInt("lvl24_PointsPerTrick", pointsPerTrick == false ? 0 : 1);

@@ -31,8 +31,7 @@ public class Lvl25Goals : MonoBehaviour
     public GameObject star04;
 
     /// <summary>
-    /// The _star fields are set only in Start, so goals earned this run are not included until the
-    /// next Start.
+    /// The _star fields are set in Start, and in EndLevel for goals earned this run.
     /// </summary>
     public static int totalStarsPerLevel;
     int _star01;
@@ -185,7 +184,7 @@ public class Lvl25Goals : MonoBehaviour
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
 
             PlayerPrefs.DeleteAll();
@@ -230,6 +229,7 @@ public class Lvl25Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl25_pointsLevelChallenge", pointsLevelChallenge == false ? 0 : 1);
             Debug.Log("obtengo puntuacion mínima del challenge");
         }
@@ -242,12 +242,14 @@ public class Lvl25Goals : MonoBehaviour
         levelCompleted = true;
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl25_finishLevel", levelCompleted == false ? 0 : 1);
 
         if (trickCompleted == true)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // The trick goal is persisted only here, so it survives only runs that reach EndLevel.
             PlayerPrefs.SetInt("lvl25_trickCompleted", trickCompleted == false ? 0 : 1);
@@ -262,6 +264,7 @@ public class Lvl25Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             // This writes 1 every time, because the branch requires pointsPerTrick to be true.
             PlayerPrefs.SetInt("lvl25_PointsPerTrick", pointsPerTrick == false ? 0 : 1);

@@ -26,7 +26,7 @@ public class Lvl26Goals : MonoBehaviour
 	/***:Extra:Variables para enviar la puntuacion al menú de selección de nivel*/
 	public static int totalStarsPerLevel;
 	/// <summary>
-	/// Each is 0 or 1 and is set only in Start, from the saved flags. The sum in Update therefore
+	/// Each is 0 or 1, set in Start from the saved flags and in EndLevel for goals met this run. The sum in Update therefore
 	/// ranges from 0 to 4.
 	/// </summary>
 	private int _star01, _star02, _star03, _star04;
@@ -179,7 +179,7 @@ public class Lvl26Goals : MonoBehaviour
         #region //DELETE DATA SAVE
         // DeleteAll clears the keys of every level, not only lvl26_. Fields already loaded keep
         // their values until the next Start.
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll(); //borra toda la data que se haya salvado anteriormente
             print("borrando todo..");
@@ -234,6 +234,7 @@ public class Lvl26Goals : MonoBehaviour
             // in the high score text but takes the else branch.
             check02.SetActive(true);//activa el check de la lista
             star02.SetActive(true);
+            _star02 = 1;
 
             PlayerPrefs.SetInt("lvl26_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -253,6 +254,7 @@ public class Lvl26Goals : MonoBehaviour
         levelCompleted = true;//completado
         check01.SetActive(true);//El check cambia a completado
         star01.SetActive(true);
+        _star01 = 1;
 
         PlayerPrefs.SetInt("lvl26_finishLevel", levelCompleted ? 1 : 0);
         #endregion
@@ -264,6 +266,7 @@ public class Lvl26Goals : MonoBehaviour
             // 0.
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             //guarda
             PlayerPrefs.SetInt("lvl26_trickCompleted", trickCompleted ? 1 : 0);
@@ -281,6 +284,7 @@ public class Lvl26Goals : MonoBehaviour
             // The key is saved only when true, so a lower run never clears an earned goal.
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             //guarda
             PlayerPrefs.SetInt("lvl26_PointsPerTrick", pointsPerTrick ? 1 : 0);

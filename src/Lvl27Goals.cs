@@ -25,8 +25,8 @@ public class Lvl27Goals : MonoBehaviour
 	/***:Extra:Variables para enviar la puntuacion al menú de selección de nivel*/
 	public static int totalStarsPerLevel;
 	/// <summary>
-	/// Each is 0 or 1 and is assigned only in Start from saved flags, so the total ranges from 0 to
-	/// 4.
+	/// Each is 0 or 1, assigned in Start from saved flags and in EndLevel for goals met this run,
+	/// so the total ranges from 0 to 4.
 	/// </summary>
 	private int _star01, _star02, _star03, _star04;
 
@@ -170,7 +170,7 @@ void Awake()
         #region //DELETE DATA SAVE
         // This wipes all saved PlayerPrefs, including other levels. Loaded fields stay as they are
         // until the next Start.
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll(); //borra toda la data que se haya salvado anteriormente
             print("borrando todo..");
@@ -213,6 +213,7 @@ void Awake()
             // ToString("0") and still fails.
             check02.SetActive(true);//activa el check de la lista
             star02.SetActive(true);
+            _star02 = 1;
 
             PlayerPrefs.SetInt("lvl27_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -231,6 +232,7 @@ void Awake()
         levelCompleted = true;//completado
         check01.SetActive(true);//El check cambia a completado
         star01.SetActive(true);
+        _star01 = 1;
 
         PlayerPrefs.SetInt("lvl27_finishLevel", levelCompleted ? 1 : 0);
         #endregion
@@ -241,6 +243,7 @@ void Awake()
             // Saved only while true, so an earned trick is never written back as 0.
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             //guarda
             PlayerPrefs.SetInt("lvl27_trickCompleted", trickCompleted ? 1 : 0);
@@ -258,6 +261,7 @@ void Awake()
             // Saved only when true, so a later run below 1600 keeps the goal.
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             //guarda
             PlayerPrefs.SetInt("lvl27_PointsPerTrick", pointsPerTrick ? 1 : 0);

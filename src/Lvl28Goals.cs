@@ -24,7 +24,8 @@ public class Lvl28Goals : MonoBehaviour
 	/***:Extra:Variables para enviar la puntuacion al menú de selección de nivel*/
 	public static int totalStarsPerLevel;
 	/// <summary>
-	/// These are 0 or 1, set only in Start from the saved flags, so their sum is 0 to 4.
+	/// These are 0 or 1, set in Start from the saved flags and in EndLevel for goals met this run,
+	/// so their sum is 0 to 4.
 	/// </summary>
 	private int _star01, _star02, _star03, _star04;
 
@@ -173,7 +174,7 @@ public class Lvl28Goals : MonoBehaviour
         #region //DELETE DATA SAVE
         // DeleteAll removes every saved key, including other levels. Values already in fields stay
         // until the next Start.
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll(); //borra toda la data que se haya salvado anteriormente
             print("borrando todo..");
@@ -216,6 +217,7 @@ public class Lvl28Goals : MonoBehaviour
             // the else branch.
             check02.SetActive(true);//activa el check de la lista
             star02.SetActive(true);
+            _star02 = 1;
 
             PlayerPrefs.SetInt("lvl28_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -233,6 +235,7 @@ public class Lvl28Goals : MonoBehaviour
         levelCompleted = true;//completado
         check01.SetActive(true);//El check cambia a completado
         star01.SetActive(true);
+        _star01 = 1;
 
         PlayerPrefs.SetInt("lvl28_finishLevel", levelCompleted ? 1 : 0);
         #endregion
@@ -243,6 +246,7 @@ public class Lvl28Goals : MonoBehaviour
             // Written only when true, so a stored 1 is never reset here.
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             //guarda
             PlayerPrefs.SetInt("lvl28_trickCompleted", trickCompleted ? 1 : 0);
@@ -260,6 +264,7 @@ public class Lvl28Goals : MonoBehaviour
             // Saved only when true. A later run under 1650 does not clear it.
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             //guarda
             PlayerPrefs.SetInt("lvl28_PointsPerTrick", pointsPerTrick ? 1 : 0);

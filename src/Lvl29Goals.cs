@@ -25,7 +25,8 @@ public class Lvl29Goals : MonoBehaviour
     /***:Extra:Variables para enviar la puntuacion al menú de selección de nivel*/
     public static int totalStarsPerLevel;
     /// <summary>
-    /// Each holds 0 or 1 and is set only in Start from saved flags, so the total is 0 to 4.
+    /// Each holds 0 or 1, set in Start from saved flags and in EndLevel for goals met this run,
+    /// so the total is 0 to 4.
     /// </summary>
     private int _star01, _star02, _star03, _star04;
 
@@ -173,7 +174,7 @@ public class Lvl29Goals : MonoBehaviour
         totalStarsPerLevel = (_star01 + _star02 + _star03 + _star04);//Detecta y envía el número de estrellas obtenidas en este nivel
 
         #region //DELETE DATA SAVE
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             // Clears saved data for every level, not only lvl29_. Loaded fields keep their values
             // until the next Start.
@@ -230,6 +231,7 @@ public class Lvl29Goals : MonoBehaviour
             // else branch.
             check02.SetActive(true);//activa el check de la lista
             star02.SetActive(true);
+            _star02 = 1;
 
             PlayerPrefs.SetInt("lvl29_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -247,6 +249,7 @@ public class Lvl29Goals : MonoBehaviour
         levelCompleted = true;//completado
         check01.SetActive(true);//El check cambia a completado
         star01.SetActive(true);
+        _star01 = 1;
 
         PlayerPrefs.SetInt("lvl29_finishLevel", levelCompleted ? 1 : 0);
         #endregion
@@ -257,6 +260,7 @@ public class Lvl29Goals : MonoBehaviour
             // Written only while true, so a saved 1 is never set back to 0.
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             //guarda
             PlayerPrefs.SetInt("lvl29_trickCompleted", trickCompleted ? 1 : 0);
@@ -274,6 +278,7 @@ public class Lvl29Goals : MonoBehaviour
             // Saved only when true. A run scoring under 1000 later keeps the goal.
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             //guarda
             PlayerPrefs.SetInt("lvl29_PointsPerTrick", pointsPerTrick ? 1 : 0);

@@ -152,11 +152,11 @@ public class Lvl30Goals : MonoBehaviour
     {
         // Rounded to a whole number; e.g. 1234.6 shows as 1235.
         hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
-        // The _starNN values are set only in Start from saved flags, so goals met this run add to
-        // the total only after the next load.
+        // The _starNN values are set in Start from saved flags and in EndLevel for goals met this
+        // run.
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -201,6 +201,7 @@ public class Lvl30Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl30_pointsLevelChallenge", pointsLevelChallenge == true ? 1 : 0);
 
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -218,12 +219,14 @@ public class Lvl30Goals : MonoBehaviour
         // Any EndLevel notification marks the level finished, whatever the score.
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl30_finishLevel", levelCompleted == true ? 1 : 0);
 
         if (trickCompleted)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // Written only while true, so a saved 1 is never turned back to 0 here.
             PlayerPrefs.SetInt("lvl30_trickCompleted", trickCompleted == true ? 1 : 0);
@@ -238,6 +241,7 @@ public class Lvl30Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl30_PointsPerTrick", pointsPerTrick == true ? 1 : 0);
         }

@@ -148,10 +148,10 @@ public class Lvl31Goals : MonoBehaviour
     void Update()
     {
         hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
-        // Counts only goals saved before Start, since _starNN is never changed after it.
+        // Counts goals saved before Start and those EndLevel sets in _starNN.
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -181,6 +181,7 @@ public class Lvl31Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl31_pointsLevelChallenge", pointsLevelChallenge == true ? 1 : 0);
 
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -198,12 +199,14 @@ public class Lvl31Goals : MonoBehaviour
         // Set on every EndLevel notification regardless of score.
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl31_finishLevel", levelCompleted == true ? 1 : 0);
 
         if (trickCompleted)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // Saved only while true, so an earlier saved 1 is never cleared.
             PlayerPrefs.SetInt("lvl31_trickCompleted", trickCompleted == true ? 1 : 0);
@@ -218,6 +221,7 @@ public class Lvl31Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl31_PointsPerTrick", pointsPerTrick == true ? 1 : 0);
         }

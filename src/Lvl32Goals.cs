@@ -151,10 +151,10 @@ public class Lvl32Goals : MonoBehaviour
     void Update()
     {       
         hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
-        // _starNN is set only in Start, so this total ignores goals met after the scene loaded.
+        // _starNN is set in Start and, for goals met after the scene loaded, in EndLevel.
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -197,6 +197,7 @@ public class Lvl32Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl32_pointsLevelChallenge", pointsLevelChallenge == true ? 1 : 0);
 
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -214,12 +215,14 @@ public class Lvl32Goals : MonoBehaviour
         // Every EndLevel notification counts as finishing the level, whatever the score.
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl32_finishLevel", levelCompleted == true ? 1 : 0);
 
         if (trickCompleted)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // Written only while true, so a saved 1 is never reset to 0 here.
             PlayerPrefs.SetInt("lvl32_trickCompleted", trickCompleted == true ? 1 : 0);
@@ -234,6 +237,7 @@ public class Lvl32Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl32_PointsPerTrick", pointsPerTrick == true ? 1 : 0);
         }

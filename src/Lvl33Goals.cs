@@ -151,11 +151,10 @@ public class Lvl33Goals : MonoBehaviour
     void Update()
     {
         hiScoreText.text = "High Score: " + hiScoreCount.ToString("0");
-        // Uses _starNN values fixed in Start, so goals met this run count only after the next
-        // load.
+        // Uses _starNN values set in Start and, for goals met this run, in EndLevel.
         totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");
@@ -198,6 +197,7 @@ public class Lvl33Goals : MonoBehaviour
             pointsLevelChallenge = true;
             check02.SetActive(true);
             star02.SetActive(true);
+            _star02 = 1;
             PlayerPrefs.SetInt("lvl33_pointsLevelChallenge", pointsLevelChallenge == true ? 1 : 0);
 
             Debug.Log("obtengo puntuacion mínima del challenge");
@@ -215,12 +215,14 @@ public class Lvl33Goals : MonoBehaviour
         // Any EndLevel notification marks the level finished, regardless of score.
         check01.SetActive(true);
         star01.SetActive(true);
+        _star01 = 1;
         PlayerPrefs.SetInt("lvl33_finishLevel", levelCompleted == true ? 1 : 0);
 
         if (trickCompleted)
         {
             check03.SetActive(true);
             star03.SetActive(true);
+            _star03 = 1;
             Debug.Log("se activa el check trick completed");
             // Saved only while true, so an earlier saved 1 is never overwritten with 0.
             PlayerPrefs.SetInt("lvl33_trickCompleted", trickCompleted == true ? 1 : 0);
@@ -235,6 +237,7 @@ public class Lvl33Goals : MonoBehaviour
         {
             check04.SetActive(true);
             star04.SetActive(true);
+            _star04 = 1;
             Debug.Log("se activa la minima puntuacion en el aire");
             PlayerPrefs.SetInt("lvl33_PointsPerTrick", pointsPerTrick == true ? 1 : 0);
         }

@@ -47,8 +47,7 @@ public class Lvl34Goals : MonoBehaviour
 	/// </summary>
 	public static int totalStarsPerLevel;
 	/// <summary>
-	/// Set to 1 only in Start from saved flags, so a goal earned in this session counts toward
-	/// totalStarsPerLevel only after the scene loads again.
+	/// Set to 1 in Start from saved flags and in EndLevel for a goal earned in this session.
 	/// </summary>
 	int _star01; // valores enteros para yo convertir en estrellas
 	int _star02;
@@ -199,7 +198,7 @@ public class Lvl34Goals : MonoBehaviour
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 		// Clears every saved key for every level, not only this one.
-		if (Input.GetButtonUp ("Space")) { /// borra el guardado
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) { /// borra el guardado
 			PlayerPrefs.DeleteAll ();
 			print ("borrando todo..");
 		}
@@ -257,6 +256,7 @@ public class Lvl34Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 
 			PlayerPrefs.SetInt ("lvl34_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
@@ -272,6 +272,7 @@ public class Lvl34Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt ("lvl34_finishLevel", levelCompleted ? 1 : 0);
 
 		// trickCompleted and pointsPerTrick are saved only here, so a trick done mid-level is lost
@@ -279,6 +280,7 @@ public class Lvl34Goals : MonoBehaviour
 		if (trickCompleted == true) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt ("lvl34_trickCompleted", trickCompleted ? 1 : 0);
 
@@ -294,6 +296,7 @@ public class Lvl34Goals : MonoBehaviour
 		if (pointsPerTrick == true) {
 			check04.SetActive (true);
 			star04.SetActive (true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl34_PointsPerTrick", pointsPerTrick? 1:0);
 

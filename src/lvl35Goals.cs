@@ -127,8 +127,7 @@ public class Lvl35Goals : MonoBehaviour
 			check01.SetActive (true); 
 			check01Before.SetActive (true);
 			star01.SetActive (true);
-			// Only set here from saved flags, so stars earned this session are counted after the
-			// next load.
+			// Set here from saved flags, and in EndLevel for stars earned this session.
 			_star01 = 1;
 
 		} else if (levelCompleted == false) {
@@ -188,7 +187,7 @@ public class Lvl35Goals : MonoBehaviour
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 		// Wipes saved progress for all levels, not just this one.
-		if (Input.GetButtonUp ("Space")) { /// borra el guardado
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) { /// borra el guardado
 			PlayerPrefs.DeleteAll ();
 			print ("borrando todo..");
 		}
@@ -232,6 +231,7 @@ public class Lvl35Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 
 			PlayerPrefs.SetInt ("lvl35_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
@@ -247,11 +247,13 @@ public class Lvl35Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt ("lvl35_finishLevel", levelCompleted ? 1 : 0);
 
 		if (trickCompleted == true) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			// The trick goal is persisted only when EndLevel runs.
 			PlayerPrefs.SetInt ("lvl35_trickCompleted", trickCompleted ? 1 : 0);
@@ -268,6 +270,7 @@ public class Lvl35Goals : MonoBehaviour
 		if (pointsPerTrick == true) {
 			check04.SetActive (true);
 			star04.SetActive (true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl35_PointsPerTrick", pointsPerTrick? 1:0);
 

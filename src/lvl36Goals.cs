@@ -128,8 +128,7 @@ public class Lvl36Goals : MonoBehaviour
 			check01.SetActive (true); 
 			check01Before.SetActive (true);
 			star01.SetActive (true);
-			// Set only here from saved flags, so this session's goals count toward the total after
-			// the next load.
+			// Set here from saved flags, and in EndLevel for this session's goals.
 			_star01 = 1;
 
 		} else if (levelCompleted == false) {
@@ -187,7 +186,7 @@ public class Lvl36Goals : MonoBehaviour
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 		// Deletes saved progress for every level.
-		if (Input.GetButtonUp ("Space")) { /// borra el guardado
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) { /// borra el guardado
 			PlayerPrefs.DeleteAll ();
 			print ("borrando todo..");
 		}
@@ -243,6 +242,7 @@ public class Lvl36Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 
 			PlayerPrefs.SetInt ("lvl36_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
@@ -258,12 +258,14 @@ public class Lvl36Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt ("lvl36_finishLevel", levelCompleted ? 1 : 0);
 
 		// The trick goal is written to PlayerPrefs only when EndLevel runs.
 		if (trickCompleted == true) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt ("lvl36_trickCompleted", trickCompleted ? 1 : 0);
 
@@ -279,6 +281,7 @@ public class Lvl36Goals : MonoBehaviour
 		if (pointsPerTrick == true) {
 			check04.SetActive (true);
 			star04.SetActive (true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl36_PointsPerTrick", pointsPerTrick? 1:0);
 

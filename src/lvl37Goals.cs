@@ -184,7 +184,7 @@ public class Lvl37Goals : MonoBehaviour
 		totalStarsPerLevel = _star01 + _star02 + _star03 + _star04;
 
 		// Wipes saved progress for all levels.
-		if (Input.GetButtonUp ("Space")) { /// borra el guardado
+		if (Debug.isDebugBuild && Input.GetButtonUp ("Space")) { /// borra el guardado
 			PlayerPrefs.DeleteAll ();
 			print ("borrando todo..");
 		}
@@ -227,6 +227,7 @@ public class Lvl37Goals : MonoBehaviour
 			pointsLevelChallenge = true;
 			check02.SetActive (true);
 			star02.SetActive (true);
+			_star02 = 1;
 
 			PlayerPrefs.SetInt ("lvl37_pointsLevelChallenge", pointsLevelChallenge ? 1 : 0);
 			Debug.Log ("obtengo puntuacion mínima del challenge");
@@ -242,12 +243,14 @@ public class Lvl37Goals : MonoBehaviour
 		levelCompleted = true;
 		check01.SetActive (true);
 		star01.SetActive (true);
+		_star01 = 1;
 		PlayerPrefs.SetInt ("lvl37_finishLevel", levelCompleted ? 1 : 0);
 
 		// The trick goal is persisted only when EndLevel runs.
 		if (trickCompleted == true) {
 			check03.SetActive (true);
 			star03.SetActive (true);
+			_star03 = 1;
 			Debug.Log ("se activa el check trick completed");
 			PlayerPrefs.SetInt ("lvl37_trickCompleted", trickCompleted ? 1 : 0);
 
@@ -263,6 +266,7 @@ public class Lvl37Goals : MonoBehaviour
 		if (pointsPerTrick == true) {
 			check04.SetActive (true);
 			star04.SetActive (true);
+			_star04 = 1;
 			Debug.Log ("se activa la minima puntuacion en el aire");
 			PlayerPrefs.SetInt("lvl37_PointsPerTrick", pointsPerTrick? 1:0);
 

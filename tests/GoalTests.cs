@@ -23,16 +23,18 @@ public class GoalTests : Game
             Assert.False(Shown(prefix + "check01Before"));
             Assert.Equal(0, Stars(level));
             Do(rideWithATail);
+            Do("hold Space", "release Space");
             Assert.True(Shown(prefix + "star01"));
             Assert.Equal(1, PlayerPrefs.GetInt(prefix + "finishLevel"));
             float hiScore = PlayerPrefs.GetFloat(prefix + "HiScore");
             Assert.True(hiScore > 100, Scenes.LevelName(level));
+            int saved = Array.FindAll(new[] { "finishLevel", "pointsLevelChallenge", "trickCompleted", "PointsPerTrick" }, goal => PlayerPrefs.GetInt(prefix + goal) == 1).Length;
+            Assert.Equal(saved, Stars(level));
 
             Launch(Scenes.LevelName(level));
             Do("wait 0.1");
             Assert.True(Shown(prefix + "check01Before"));
             Assert.Equal("High Score: " + hiScore.ToString("0"), Named("HiScore").GetComponent<UnityEngine.UI.Text>().text);
-            int saved = Array.FindAll(new[] { "finishLevel", "pointsLevelChallenge", "trickCompleted", "PointsPerTrick" }, goal => PlayerPrefs.GetInt(prefix + goal) == 1).Length;
             Assert.Equal(saved, Stars(level));
         }
     }

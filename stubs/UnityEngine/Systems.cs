@@ -119,6 +119,9 @@ namespace UnityEngine
 
     public static class Debug
     {
+        /// <summary>The start runs the game as a release build, not a development one.</summary>
+        public static bool isDebugBuild => false;
+
         public static void Log(object message) { Application.Log(Convert.ToString(message, CultureInfo.InvariantCulture), LogType.Log); }
         public static void LogError(object message) { Application.Log(Convert.ToString(message, CultureInfo.InvariantCulture), LogType.Error); }
 
