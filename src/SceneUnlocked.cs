@@ -92,7 +92,7 @@ public class SceneUnlocked : MonoBehaviour
         }
 
         CounterStars();
-        if (Input.GetButtonUp("Space"))
+        if (Debug.isDebugBuild && Input.GetButtonUp("Space"))
         {
             PlayerPrefs.DeleteAll();
             print("borrando todo..");

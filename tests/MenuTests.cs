@@ -50,7 +50,7 @@ public class MenuTests : Game
     {
         PlayerPrefs.SetFloat("SaveStarsLvls", 25);
         Launch("Worlds");
-        Do("wait 0.1");
+        Do("wait 0.1", "hold Space", "release Space");
         Assert.True(Interactable("Rocky"));
         Assert.False(Interactable("Pro"));
         Assert.False(Shown("RockyLocked"));
