@@ -89,12 +89,12 @@ public class CanvasManager : MonoBehaviour
 
 
     /// <summary>
-    /// A key that was never saved reads as 0, which maps to false, so a missing key disables the
-    /// prompt. Nothing shown calls this method, and Awake sets all four flags true on every launch.
+    /// A key that was never saved reads as 1, so the prompt stays allowed until a closed prompt
+    /// saves 0. Awake calls this after setting all four flags true.
     /// </summary>
     void SaveLoadPlayerPrefs()
     {
-        if (PlayerPrefs.GetInt("openRateAmateur") == 0)
+        if (PlayerPrefs.GetInt("openRateAmateur", 1) == 0)
         {
             openRateAmateur = false;
         }
@@ -103,7 +103,7 @@ public class CanvasManager : MonoBehaviour
             openRateAmateur = true;
         }
 
-        if (PlayerPrefs.GetInt("openRateRocky") == 0)
+        if (PlayerPrefs.GetInt("openRateRocky", 1) == 0)
         {
             openRateRocky = false;
         }
@@ -112,7 +112,7 @@ public class CanvasManager : MonoBehaviour
             openRateRocky = true;
         }
 
-        if (PlayerPrefs.GetInt("openRatePro") == 0)
+        if (PlayerPrefs.GetInt("openRatePro", 1) == 0)
         {
             openRatePro = false;
         }
@@ -121,7 +121,7 @@ public class CanvasManager : MonoBehaviour
             openRatePro = true;
         }
 
-        if (PlayerPrefs.GetInt("openRateMaster") == 0)
+        if (PlayerPrefs.GetInt("openRateMaster", 1) == 0)
         {
             openRateMaster = false;
         }
@@ -151,12 +151,12 @@ public class CanvasManager : MonoBehaviour
         CanvasPersonalization.SetActive(false);
         Arrows.SetActive(false);
 
-        // These start true on every launch; stored values take effect only if SaveLoadPlayerPrefs
-        // runs afterwards.
+        // These start true on every launch; SaveLoadPlayerPrefs then applies the stored values.
         openRateAmateur = true;
         openRateRocky = true;
         openRatePro = true;
         openRateMaster = true;
+        SaveLoadPlayerPrefs();
     }
     
     /// <summary>

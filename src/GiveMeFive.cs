@@ -45,7 +45,11 @@ public class GiveMeFive : MonoBehaviour
 
     public void PressedRateButton()
     {
+#if UNITY_IOS
+        Application.OpenURL(IOS_RATE_URL);
+#else
         Application.OpenURL(ANDROID_RATE_URL);
+#endif
         giveMeFive = true;
         canvasRate.CanvasRateMe.SetActive(false);
         PlayerPrefs.SetInt("giveMeFive", giveMeFive ? 1 : 0);  

@@ -34,6 +34,9 @@ public class MenuTests : Game
         Assert.Equal(0, PlayerPrefs.GetInt("openRateAmateur"));
         Assert.Equal(1, PlayerPrefs.GetInt("openRateRocky"));
 
+        Launch("Worlds");
+        Do("click UnlockAll", "wait 0.1", "click Amateur", "click AmateurReturn");
+        Assert.False(Shown("CanvasRateMe"));
         StringWriter output = new StringWriter();
         Program.Output = output;
         Do("click Rocky", "click RockyReturn", "click RateButton");
