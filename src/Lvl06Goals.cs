@@ -277,9 +277,9 @@ public class Lvl06Goals : MonoBehaviour {
 			throw new System.ArgumentNullException("notification");
 		}
 
-        // Compares the running ScoreManager.scoreCount as it stands when the notification arrives,
-        // e.g. 360 sets the flag and 340 does not. Once true, it is not cleared during the run.
-        if (ScoreManager.scoreCount >= 350)
+        // Compares the points of this jump's tricks that the notification carries, e.g. 360 sets
+        // the flag and 340 does not. Once true, it is not cleared during the run.
+        if ((float)notification.data >= 350)
         {
             pointsPerTrick = true;
         }

@@ -266,9 +266,9 @@ public class Lvl07Goals : MonoBehaviour {
 			throw new System.ArgumentNullException("notification");
 		}
 
-        // Uses the running ScoreManager.scoreCount at the moment of the notification, e.g. 410
-        // passes and 390 does not.
-        if (ScoreManager.scoreCount >= 400)
+        // Uses the points of this jump's tricks that the notification carries, e.g. 410 passes and
+        // 390 does not.
+        if ((float)notification.data >= 400)
         { pointsPerTrick = true; }
     }
     #endregion

@@ -262,9 +262,9 @@ public class Lvl08Goals : MonoBehaviour {
 			throw new System.ArgumentNullException("notification");
 		}
 
-        // Checks the running ScoreManager.scoreCount when the notification arrives, e.g. 460
-        // passes and 440 does not. Once set, the flag stays true for the run.
-        if (ScoreManager.scoreCount >= 450)
+        // Checks the points of this jump's tricks that the notification carries, e.g. 460 passes
+        // and 440 does not. Once set, the flag stays true for the run.
+        if ((float)notification.data >= 450)
         { pointsPerTrick = true; }
     }
     #endregion

@@ -220,6 +220,6 @@ public class Lvl09Goals : MonoBehaviour {
 		}
 		// Once set, this flag stays true for the rest of the run; a later lower score never clears
 		// it.
-		pointsPerTrick |= ScoreManager.scoreCount >= 500;
+		pointsPerTrick |= (float)notification.data >= 500;
 	}
 }

@@ -255,6 +255,6 @@ public class Lvl10Goals : MonoBehaviour
         }
         // Latches: a score of 500 at any PointsPerTricks notification counts (499 does not), and
         // once true it stays true for the run.
-        pointsPerTrick |= ScoreManager.scoreCount >= 500;
+        pointsPerTrick |= (float)notification.data >= 500;
     }
 }

@@ -251,7 +251,7 @@ public class Lvl11Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
         // Latches at 600 or more (599 does not count) and stays true for the run.
-        pointsPerTrick |= ScoreManager.scoreCount >= 600;
+        pointsPerTrick |= (float)notification.data >= 600;
     }
 
     /// <summary>

@@ -248,6 +248,6 @@ public class Lvl12Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
         // Latches at 700 or more (699 does not count) and stays true for the run.
-        pointsPerTrick |= ScoreManager.scoreCount >= 700;
+        pointsPerTrick |= (float)notification.data >= 700;
     }
 }

@@ -249,6 +249,6 @@ public class Lvl13Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
         // Latches at 800 or more (799 does not count) and stays true for the run.
-        pointsPerTrick |= ScoreManager.scoreCount >= 800;
+        pointsPerTrick |= (float)notification.data >= 800;
     }
 }

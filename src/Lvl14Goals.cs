@@ -251,6 +251,6 @@ public class Lvl14Goals : MonoBehaviour {
 		}
 		// Once this holds, a later lower score keeps the flag true. A score of exactly 800 passes
 		// and 799 does not.
-		pointsPerTrick = ScoreManager.scoreCount >= 800 ? true : pointsPerTrick;
+		pointsPerTrick = (float)notification.data >= 800 ? true : pointsPerTrick;
 	}
 }

@@ -246,6 +246,6 @@ public class Lvl15Goals : MonoBehaviour {
 		}
 		// Once this holds, a later lower score keeps the flag true. A score of exactly 900 passes
 		// and 899 does not.
-		pointsPerTrick = ScoreManager.scoreCount >= 900 ? true : pointsPerTrick;
+		pointsPerTrick = (float)notification.data >= 900 ? true : pointsPerTrick;
 	}
 }

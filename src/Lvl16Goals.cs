@@ -251,6 +251,6 @@ public class Lvl16Goals : MonoBehaviour {
 		}
 		// Once this holds, a later lower score keeps the flag true. A score of exactly 1000 passes
 		// and 999 does not.
-		pointsPerTrick = ScoreManager.scoreCount >= 1000 ? true : pointsPerTrick;
+		pointsPerTrick = (float)notification.data >= 1000 ? true : pointsPerTrick;
 	}
 }

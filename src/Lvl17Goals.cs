@@ -246,6 +246,6 @@ public class Lvl17Goals : MonoBehaviour {
 		}
 		// Once this holds, a later lower score keeps the flag true. A score of exactly 1100 passes
 		// and 1099 does not.
-		pointsPerTrick = ScoreManager.scoreCount >= 1100 ? true : pointsPerTrick;
+		pointsPerTrick = (float)notification.data >= 1100 ? true : pointsPerTrick;
 	}
 }

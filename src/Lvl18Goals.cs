@@ -325,7 +325,7 @@ public class Lvl18Goals : MonoBehaviour
 		if (notification == null)
 			throw new System.ArgumentNullException("notification");
 		
-		if(ScoreManager.scoreCount >= 1200)
+		if((float)notification.data >= 1200)
 		{
 			pointsPerTrick = true;
 		}

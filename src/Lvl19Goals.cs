@@ -293,9 +293,9 @@ public class Lvl19Goals : MonoBehaviour
 		if (notification == null)
 			throw new System.ArgumentNullException("notification");
 		
-		// The check uses the score at the moment the notification arrives, and 1300 itself passes.
-		// Once true, the flag stays true for the run.
-		if(ScoreManager.scoreCount >= 1300)
+		// The check uses the points of this jump's tricks that the notification carries, and 1300
+		// itself passes. Once true, the flag stays true for the run.
+		if((float)notification.data >= 1300)
 		{
 			pointsPerTrick = true;
 		}

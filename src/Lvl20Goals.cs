@@ -285,9 +285,9 @@ public class Lvl20Goals : MonoBehaviour
 		if (notification == null)
 			throw new System.ArgumentNullException("notification");
 		
-		// The check uses the score at the moment the notification arrives, and 1400 passes. The
-		// flag is not reset during the run.
-		if(ScoreManager.scoreCount >= 1400)
+		// The check uses the points of this jump's tricks that the notification carries, and 1400
+		// passes. The flag is not reset during the run.
+		if((float)notification.data >= 1400)
 		{
 			pointsPerTrick = true;
 		}

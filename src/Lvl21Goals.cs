@@ -279,9 +279,9 @@ public class Lvl21Goals : MonoBehaviour
 		if (notification == null)
 			throw new System.ArgumentNullException("notification");
 		
-		// The check uses the score when the notification arrives, and 1500 passes. The flag stays
-		// set for the run.
-		if(ScoreManager.scoreCount >= 1500)
+		// The check uses the points of this jump's tricks that the notification carries, and 1500
+		// passes. The flag stays set for the run.
+		if((float)notification.data >= 1500)
 		{
 			pointsPerTrick = true;
 		}

@@ -297,9 +297,9 @@ public class Lvl22Goals : MonoBehaviour
     {
         if (notification == null)
             throw new System.ArgumentNullException("notification");
-        // This reads ScoreManager.scoreCount at the moment the notification arrives; 1300 itself
+        // This reads the points of this jump's tricks that the notification carries; 1300 itself
         // counts. The |= latches, so a later lower score leaves the flag true.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1300f;
+        pointsPerTrick |= (float)notification.data >= 1300f;
         // Both Trick01 and Trick05 must have arrived since the last reset in Update.
         trickCompleted |= trick01 && trick02;
     }

@@ -274,8 +274,8 @@ public class Lvl23Goals : MonoBehaviour
     {
         if (notification == null)
             throw new System.ArgumentNullException("notification");
-        // This reads ScoreManager.scoreCount when the notification fires; the comparison includes
-        // 900. Once true, the flag stays true.
-        pointsPerTrick |= ScoreManager.scoreCount >= 900f;
+        // This reads the points of this jump's tricks that the notification carries; the comparison
+        // includes 900. Once true, the flag stays true.
+        pointsPerTrick |= (float)notification.data >= 900f;
     }
 }

@@ -295,9 +295,9 @@ public class Lvl24Goals : MonoBehaviour
     {
         if (notification == null)
             throw new System.ArgumentNullException("notification");
-        // This compares the ScoreManager.scoreCount current at notification time against 1300
+        // This compares the points of this jump's tricks that the notification carries against 1300
         // inclusive, and latches true.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1300f;
+        pointsPerTrick |= (float)notification.data >= 1300f;
         // This is set only when both Trick02 and BackFlip have arrived since the flags were last
         // cleared.
         trickCompleted |= trick01 && trick02;

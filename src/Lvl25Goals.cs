@@ -291,9 +291,9 @@ public class Lvl25Goals : MonoBehaviour
     {
         if (notification == null)
             throw new System.ArgumentNullException("notification");
-        // This reads ScoreManager.scoreCount when the notification fires; 1400 itself qualifies.
-        // The flag latches true.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1400f;
+        // This reads the points of this jump's tricks that the notification carries; 1400 itself
+        // qualifies. The flag latches true.
+        pointsPerTrick |= (float)notification.data >= 1400f;
     }
 
 

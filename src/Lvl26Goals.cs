@@ -333,10 +333,10 @@ public class Lvl26Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
 
-        // |= latches: once scoreCount is at least 1450 when this arrives, later lower values do
-        // not undo it. The combo is checked only here, so both trick flags must be set before this
-        // notification and before Update clears them.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1450;
+        // |= latches: once a jump's tricks score at least 1450 when this arrives, later lower
+        // values do not undo it. The combo is checked only here, so both trick flags must be set
+        // before this notification and before Update clears them.
+        pointsPerTrick |= (float)notification.data >= 1450;
         trickCompleted |= trick01 && trick02;
     }
     #endregion

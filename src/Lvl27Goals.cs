@@ -298,9 +298,9 @@ void Awake()
             throw new System.ArgumentNullException("notification");
         }
 
-        // |= latches: the first time scoreCount is at least 1600 at this notification, the flag
-        // stays true for the rest of the run.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1600;
+        // |= latches: the first time a jump's tricks score at least 1600 at this notification, the
+        // flag stays true for the rest of the run.
+        pointsPerTrick |= (float)notification.data >= 1600;
     }
     #endregion
 }

@@ -301,8 +301,8 @@ public class Lvl28Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
 
-        // Latches true the first time scoreCount is at least 1650 when this notification arrives.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1650;
+        // Latches true the first time a jump's tricks score at least 1650 when this arrives.
+        pointsPerTrick |= (float)notification.data >= 1650;
     }
     #endregion
 }

@@ -67,7 +67,7 @@ public class Lvl29Goals : MonoBehaviour
 
         //AÑADIMOS LOS OBSERVADORES
         NotificationCenter.DefaultCenter().AddObserver(this, "EndLevel");
-        // Trick04 arms trick02 and FrontFlip arms trick01. The combo is judged only when
+        // FrontFlip arms trick01, then Trick04 arms trick02. The combo is judged only when
         // PointsPerTricks arrives.
         NotificationCenter.DefaultCenter().AddObserver(this, "Trick04");
         NotificationCenter.DefaultCenter().AddObserver(this, "FrontFlip"); //Cuando  hace el truco con la notificacion  
@@ -301,8 +301,9 @@ public class Lvl29Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
 
-        // This is only half the combo. trickCompleted is set in PointsPerTricks.
-        trick02 = true;
+        // This is the second half of the combo and counts only after the FrontFlip. trickCompleted
+        // is set in PointsPerTricks.
+        trick02 = trick01;
         Debug.Log("Estoy haciendo trick gracias a la notificacion");
     }
     #endregion
@@ -327,10 +328,10 @@ public class Lvl29Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
         }
 
-        // Both |= lines latch. Once scoreCount is at least 1000, or both trick flags are set when
-        // this arrives, later calls cannot clear the goal. The combo must be complete before this
-        // notification and before Update resets the flags.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1000;
+        // Both |= lines latch. Once a jump's tricks score at least 1000, or both trick flags are set
+        // when this arrives, later calls cannot clear the goal. The combo must be complete before
+        // this notification and before Update resets the flags.
+        pointsPerTrick |= (float)notification.data >= 1000;
         trickCompleted |= trick01 && trick02;
     }
     #endregion

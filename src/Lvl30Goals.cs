@@ -279,7 +279,7 @@ public class Lvl30Goals : MonoBehaviour
 
         // With |=, once met the goal stays met for the run; e.g. 1700 sets it, 1699 leaves it as
         // it was.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1700;
+        pointsPerTrick |= (float)notification.data >= 1700;
         trickCompleted |= trick01 == true && trick02 == true;
     }
 }

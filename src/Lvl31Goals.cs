@@ -249,6 +249,6 @@ public class Lvl31Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
 
         // With |=, the goal stays met once reached; e.g. 1100 sets it, 1099 leaves it unchanged.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1100;
+        pointsPerTrick |= (float)notification.data >= 1100;
     }
 }

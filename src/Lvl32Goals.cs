@@ -274,7 +274,7 @@ public class Lvl32Goals : MonoBehaviour
             throw new System.ArgumentNullException("notification");
 
         // With |=, once met the goal stays met for the run; e.g. 1750 sets it, 1749 does not.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1750;
+        pointsPerTrick |= (float)notification.data >= 1750;
         // The combo is checked only here, so both parts must be set before this notification
         // arrives.
         trickCompleted |= trick01 == true && trick02 == true;

@@ -273,8 +273,8 @@ public class Lvl33Goals : MonoBehaviour
         if (notification == null)
             throw new System.ArgumentNullException("notification");
 
-        // With |=, the goal stays met once reached; e.g. 1800 sets it, 1799 leaves it unchanged.
-        pointsPerTrick |= ScoreManager.scoreCount >= 1800;
+        // With |=, the goal stays met once reached; e.g. 1750 sets it, 1749 leaves it unchanged.
+        pointsPerTrick |= (float)notification.data >= 1750;
         // The combo is evaluated only here, so both parts must already be set when this
         // notification arrives.
         trickCompleted |= trick01 == true && trick02 == true;

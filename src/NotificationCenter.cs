@@ -36,16 +36,21 @@ public class NotificationCenter
         }
     }
 
+    public void PostNotification(Component aSender, string aName)
+    {
+        PostNotification(aSender, aName, null);
+    }
+
     /// <summary>
     /// Destroyed observers are dropped here; SendMessage skips the ones on inactive objects.
     /// </summary>
-    public void PostNotification(Component aSender, string aName)
+    public void PostNotification(Component aSender, string aName, object aData)
     {
         if (!observers.ContainsKey(aName))
         {
             return;
         }
-        Notification notification = new Notification(aSender, aName);
+        Notification notification = new Notification(aSender, aName, aData);
         observers[aName].RemoveAll(observer => observer == null);
         foreach (Component observer in observers[aName].ToArray())
         {

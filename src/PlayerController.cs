@@ -99,6 +99,8 @@ public class PlayerController : MonoBehaviour
     bool backflipOn;
     bool frontflipOn;
     float maxSpeed = 40f;
+    //Score at the last touch of the ground or a box, where one jump's trick points start
+    float trickStartScore;
 
     void Awake()
     {
@@ -224,12 +226,13 @@ public class PlayerController : MonoBehaviour
         {
             isRotation = true;
             force_down.SetActive(false);
-            NotificationCenter.DefaultCenter().PostNotification(this, "PointsPerTricks");
+            NotificationCenter.DefaultCenter().PostNotification(this, "PointsPerTricks", ScoreManager.scoreCount - trickStartScore);
         }
         else if (grounded || JumpOffTricksBoxOnYesFrontBack)
         {
             anim.ResetTrigger("LeftRotation");
             anim.ResetTrigger("RightRotation");
+            trickStartScore = ScoreManager.scoreCount;
         }
 
         // trickAccepted is cleared only by WaitToNormalForce 0.1 s later, so this push and the

@@ -347,7 +347,7 @@ public class Lvl34Goals : MonoBehaviour
 		}
 
 		// Keeps an earlier true value, so a later lower score never clears the goal.
-		pointsPerTrick = (ScoreManager.scoreCount >= 1850f)? true : pointsPerTrick;
+		pointsPerTrick = ((float)notification.data >= 1850f)? true : pointsPerTrick;
 
 	}
 

@@ -320,7 +320,7 @@ public class Lvl35Goals : MonoBehaviour
 
 		// trickCompleted is decided here, not in Update, so the combination counts only if both
 		// flags are still set when PointsPerTricks arrives.
-		pointsPerTrick = (ScoreManager.scoreCount >= 1200f)? true : pointsPerTrick ;
+		pointsPerTrick = ((float)notification.data >= 1200f)? true : pointsPerTrick ;
 		trickCompleted = (trick01 == true && trick02 == true)? true : trickCompleted;
 	}
 

@@ -331,7 +331,7 @@ public class Lvl36Goals : MonoBehaviour
 			throw new ArgumentNullException ("notification");
 		}
 
-		pointsPerTrick = (ScoreManager.scoreCount >= 1900f)? true : pointsPerTrick ;
+		pointsPerTrick = ((float)notification.data >= 1900f)? true : pointsPerTrick ;
 		// Checked only when PointsPerTricks arrives, so both flags must survive until then without
 		// a landing in between.
 		trickCompleted = (trick01 == true && trick02 == true)? true : trickCompleted;

@@ -314,7 +314,7 @@ public class Lvl37Goals : MonoBehaviour
 			throw new ArgumentNullException ("notification");
 		}
 
-		pointsPerTrick = (ScoreManager.scoreCount >= 2000f)? true : pointsPerTrick ;
+		pointsPerTrick = ((float)notification.data >= 2000f)? true : pointsPerTrick ;
 		// The combination is judged only when PointsPerTricks arrives, so both flags must still be
 		// set then; once true it is never cleared here.
 		trickCompleted = (trick01 == true && trick02 == true)? true : trickCompleted;

@@ -60,4 +60,26 @@ public class GoalTests : Game
         Assert.False(Shown("lvl06_star02"));
         Assert.True(Shown("lvl06_star01"));
     }
+
+    [Fact]
+    public void OneTrickGoalCountsTheJumpsPointsNotTheLevelTotal()
+    {
+        Launch("lvl08");
+        Do("click OK", "hold D", "wait 11");
+        ScoreManager.scoreCount = 1000;
+        Do(rideWithATail[3..]);
+        Assert.Equal(0, PlayerPrefs.GetInt("lvl08_PointsPerTrick"));
+
+        Launch("lvl08");
+        Do(rideWithATail[..7]);
+        Do("tilt 0.3", rideWithATail[7], "tilt 0");
+        Do(rideWithATail[8..]);
+        Assert.Equal(1, PlayerPrefs.GetInt("lvl08_PointsPerTrick"));
+
+        Launch("lvl33");
+        Do(rideWithATail[..5]);
+        ScoreManager.scoreCount = 1760;
+        Do("wait 2", "hold D", "wait 5");
+        Assert.Equal(1, PlayerPrefs.GetInt("lvl33_PointsPerTrick"));
+    }
 }
