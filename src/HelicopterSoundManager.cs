@@ -12,7 +12,7 @@ public class HelicopterSoundManager : MonoBehaviour
 
     /// <summary>
     /// While helicopterTouch is false, a new StopAudioHelicopter starts every frame. The first one
-    /// to finish stops the audio three seconds later.
+    /// to finish stops the audio three seconds later; touching again stops the waiting ones.
     /// </summary>
     void Update()
     {
@@ -21,6 +21,10 @@ public class HelicopterSoundManager : MonoBehaviour
             GetComponent<AudioSource>().volume = 0.5f;
             StartCoroutine("StopAudioHelicopter");
             
+        }
+        else
+        {
+            StopCoroutine("StopAudioHelicopter");
         }
     }
     IEnumerator StopAudioHelicopter()

@@ -98,6 +98,8 @@ public class PlayerController : MonoBehaviour
     public bool bigJumpOn;
     bool backflipOn;
     bool frontflipOn;
+    bool backflipWaiting;
+    bool frontflipWaiting;
     float maxSpeed = 40f;
     //Score at the last touch of the ground or a box, where one jump's trick points start
     float trickStartScore;
@@ -433,7 +435,7 @@ public class PlayerController : MonoBehaviour
         //BooleanZoomOut grounded general
         if (!grounded)
         {
-            if (!contactBox || !contactTube || !contactMachineUp)
+            if (!contactBox && !contactTube && !contactMachineUp)
             {
                 if (!helicopterTouch)
                 {
@@ -496,15 +498,17 @@ public class PlayerController : MonoBehaviour
 
         GetLocalScale();
 
-        // backflipOn is set by WaitForBackFlip 1.5 s after the flip. While it stays on, each frame
-        // starts a DoubleBackFlip that posts 1.5 s later.
+        // backflipOn is set by WaitForBackFlip 1.5 s after the flip. It starts one DoubleBackFlip
+        // that posts 1.5 s later.
         if (backflipOn)
         {
             StartCoroutine(DoubleBackFlip());
+            backflipOn = false;
         }
         if (frontflipOn)
         {
             StartCoroutine(DoubleFrontFlip());
+            frontflipOn = false;
         }
         // Landing clears both flip flags after this frame's double-flip coroutines have been
         // started.
@@ -796,10 +800,11 @@ public class PlayerController : MonoBehaviour
                     transform.Rotate(0, 0, -Input.acceleration.x * rotation);
                     anim.SetTrigger("LeftRotation");
                     ScoreManager.scoreCount += 250 * Time.deltaTime;
-                    if (flip.flip && !crushed)
+                    if (flip.flip && !crushed && !backflipWaiting)
                     {
-                        // While the flip button and tilt are held, a new WaitForBackFlip is
-                        // started on every physics step.
+                        // While the flip button and tilt are held, one WaitForBackFlip runs at a
+                        // time, so each 1.5 s of flipping posts one BackFlip.
+                        backflipWaiting = true;
                         StartCoroutine(WaitForBackFlip());
                     }
                 }
@@ -814,8 +819,9 @@ public class PlayerController : MonoBehaviour
                     transform.Rotate(0, 0, -Input.acceleration.x * rotation);
                     anim.SetTrigger("RightRotation");
                     ScoreManager.scoreCount += 250 * Time.deltaTime;
-                    if (flip.flip && !crushed)
+                    if (flip.flip && !crushed && !frontflipWaiting)
                     {
+                        frontflipWaiting = true;
                         StartCoroutine(WaitForFrontFlip());
                     }
                 }
@@ -1035,6 +1041,7 @@ public class PlayerController : MonoBehaviour
     IEnumerator WaitForBackFlip()
     {
         yield return new WaitForSeconds(1.5f);
+        backflipWaiting = false;
         NotificationCenter.DefaultCenter().PostNotification(this, "BackFlip");
         joystickTricks.trick1.text = "BACKFLIP";
         backflipOn = true;
@@ -1050,6 +1057,7 @@ public class PlayerController : MonoBehaviour
     IEnumerator WaitForFrontFlip()
     {
         yield return new WaitForSeconds(1.5f);
+        frontflipWaiting = false;
         NotificationCenter.DefaultCenter().PostNotification(this, "FrontFlip");
         joystickTricks.trick1.text = "FRONTFLIP";
         frontflipOn = true;
@@ -1117,7 +1125,7 @@ public class PlayerController : MonoBehaviour
         yield return new WaitForSeconds(1);
         if (!grounded)
         {
-            if (!contactBox || !contactTube || !contactMachineUp || !helicopterTouch)
+            if (!contactBox && !contactTube && !contactMachineUp && !helicopterTouch)
             {
                 if (shouldZoomIn == false)
                 {

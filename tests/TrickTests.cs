@@ -92,6 +92,9 @@ public class TrickTests : Game
 
         Launch("lvl31");
         Do(jump);
+        Flips flips = Named("Player").AddComponent<Flips>();
+        NotificationCenter.DefaultCenter().AddObserver(flips, "BackFlip");
+        NotificationCenter.DefaultCenter().AddObserver(flips, "DoubleBackFlip");
         Do("press Flip", "tilt -1", "wait 1.4");
         Assert.Equal("", TextOf("Trick1"));
         Do("wait 0.2");
@@ -99,6 +102,18 @@ public class TrickTests : Game
         Assert.False(Goal<Lvl31Goals>("trickCompleted"));
         Do("wait 1.5");
         Assert.True(Goal<Lvl31Goals>("trickCompleted"));
+        Do("wait 1");
+        Assert.Equal((1, 1), (flips.backFlips, flips.doubleBackFlips));
+    }
+
+    class Flips : MonoBehaviour
+    {
+        public int backFlips;
+        public int doubleBackFlips;
+
+        void BackFlip(Notification notification) => backFlips++;
+
+        void DoubleBackFlip(Notification notification) => doubleBackFlips++;
     }
 
     [Fact]
