@@ -11,9 +11,9 @@ public class BodyArrowL : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)) {
 			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			BoxCollider2D Col = BodyarrowLeft.GetComponent<BoxCollider2D>();
-			if (Col.OverlapPoint(pos))
+			if (Col.OverlapPoint(pos) && incrementPosition.bodyColor_ > 0)
 				{
-					// Only decrements; range clamping is done in BodyArrowR on clicks.
+					// Stops at 0 here; the top end is clamped in BodyArrowR on clicks.
 					incrementPosition.bodyColor_--; 
 				}
 		}

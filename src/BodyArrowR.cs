@@ -14,8 +14,8 @@ public class BodyArrowR : MonoBehaviour {
 				{
 					incrementPosition.bodyColor_++; 
 				}
-			// Runs on every click, not only hits on this arrow: -1 becomes 1, 39 becomes 38.
-			if(incrementPosition.bodyColor_ < 0) { incrementPosition.bodyColor_ = 1; }
+			// Runs on every click, not only hits on this arrow: -1 becomes 0, 39 becomes 38.
+			if(incrementPosition.bodyColor_ < 0) { incrementPosition.bodyColor_ = 0; }
 			if(incrementPosition.bodyColor_ > 38) { incrementPosition.bodyColor_ = 38; }
 		}
 	}

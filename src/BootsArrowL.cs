@@ -12,10 +12,10 @@ public class BootsArrowL: MonoBehaviour
             Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             BoxCollider2D thisButton = BootsArrowLeft.GetComponent<BoxCollider2D>();
-            if (thisButton.OverlapPoint(mousePosition))
+            if (thisButton.OverlapPoint(mousePosition) && checkPosition.incrementPosition.bootColor_ > 0)
             {
-                // There is no clamp here. BootsArrowR restores 0–24 on click frames, depending on
-                // which Update runs first.
+                // Stops at 0 here, whichever arrow's Update runs first; BootsArrowR keeps the top
+                // end.
                 checkPosition.incrementPosition.bootColor_--;
             }
         }

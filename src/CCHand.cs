@@ -109,11 +109,11 @@ public class CCHand : MonoBehaviour
                 HandColor.material.SetColor("_Color", new Color32(27, 173, 183, 255));   
                 break;
             case 23: //WHITE
-                // The labels on 23 and 24 do not match the colours set here; go by the numbers,
-                // not the label, when editing slots.
-                HandColor.material.SetColor("_Color", new Color32(0, 0, 0, 255));   
+                HandColor.material.SetColor("_Color", new Color32(255, 255, 255, 255));   
                 break;
             case 24: //BLACK 
+                // The label on 24 does not match the colour set here; go by the numbers, not the
+                // label, when editing slots.
                 HandColor.material.SetColor("_Color", new Color32(75, 118, 163, 255));    
                 break;
             case 25: //SUIT STANDARD
@@ -158,7 +158,7 @@ public class CCHand : MonoBehaviour
                 HandColor.material.SetColor("_Color", new Color32(255, 200, 90, 255));      
                 break;
             case 38: //SUIT BEIGE
-                HandColor.material.SetColor("_Color", new Color32(255, 255, 0, 255));
+                HandColor.material.SetColor("_Color", new Color32(255, 255, 165, 255));
                 break;
         }
         #endregion

@@ -108,7 +108,7 @@ public class CCHandAnima : MonoBehaviour
                 HandsColor_Anima2D.color = new Color32(27, 173, 183, 255);   
                 break;
             case 23: //WHITE
-                HandsColor_Anima2D.color = new Color32(0, 0, 0, 255);   
+                HandsColor_Anima2D.color = new Color32(255, 255, 255, 255);   
                 break;
             case 24: //BLACK 
                 HandsColor_Anima2D.color = new Color32(75, 118, 163, 255);    
@@ -153,7 +153,7 @@ public class CCHandAnima : MonoBehaviour
                 HandsColor_Anima2D.color = new Color32(255, 200, 90, 255);      
                 break;
             case 38: //SUIT BEIGE
-                HandsColor_Anima2D.color = new Color32(255, 255, 0, 255);
+                HandsColor_Anima2D.color = new Color32(255, 255, 165, 255);
                 break;
         }
         #endregion

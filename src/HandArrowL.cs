@@ -16,10 +16,9 @@ public class HandArrowL : MonoBehaviour
             // Camera.main must exist; the world point's z is ignored by the 2D overlap test.
             Vector3 mouse = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             BoxCollider2D box = handArrowLeft.GetComponent<BoxCollider2D>();
-            if (box.OverlapPoint(mouse))
+            if (box.OverlapPoint(mouse) && checkPosition.incrementPosition.handColor_ > 0)
             {
-                // No clamp here; going below 0 is corrected by HandArrowR on the same click, but
-                // only if its Update runs after this one in a frame.
+                // Stops at 0 here, whichever arrow's Update runs first.
                 checkPosition.incrementPosition.handColor_--;
             }
         }

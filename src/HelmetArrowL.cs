@@ -22,10 +22,9 @@ public class HelmetArrowL : MonoBehaviour
             // than UI events.
             BoxCollider2D coll = arrowLeft.GetComponent<BoxCollider2D>();
             //Si el click hecho se encuetra en la flecha izquierda...
-            if (coll.OverlapPoint(worldPoint))
+            if (coll.OverlapPoint(worldPoint) && checkPosition.incrementPosition.helmetColor_ > 0)
             {
-                // No lower bound is kept here; HelmetArrowR clamps the index back to 0 in its own
-                // Update on the same click.
+                // Stops at 0 here, whichever arrow's Update runs first.
                 checkPosition.incrementPosition.helmetColor_--;
             }
         }

@@ -19,9 +19,9 @@ public class LegArrowL : MonoBehaviour {
             Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             BoxCollider2D coll = LegArrowLeft.GetComponent<BoxCollider2D>();
             //Si el click hecho se encuetra en la flecha izquierda...
-            if (coll.OverlapPoint(worldPoint))
+            if (coll.OverlapPoint(worldPoint) && checkPosition.incrementPosition.legColor_ > 0)
             {
-                // Goes below 0 only until LegsArrowR clamps it later in the same click.
+                // Stops at 0 here, whichever arrow's Update runs first.
                 checkPosition.incrementPosition.legColor_--;
             }
         }

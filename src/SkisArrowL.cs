@@ -11,10 +11,10 @@ public class SkisArrowL : MonoBehaviour
         {
             Vector3 Mouseworldpos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             BoxCollider2D SkisArrowLeftCollider = SkisArrowLeft.GetComponent<BoxCollider2D>();
-            if (SkisArrowLeftCollider.OverlapPoint(Mouseworldpos))
+            if (SkisArrowLeftCollider.OverlapPoint(Mouseworldpos) && checkPosition.incrementPosition.skiColor_ > 0)
             {
-                // No bounds check here. SkisArrowR clamps skiColor_ to 0..24 on every click frame,
-                // whichever arrow was hit.
+                // Stops at 0 here, whichever arrow's Update runs first; SkisArrowR keeps the top
+                // end.
                 checkPosition.incrementPosition.skiColor_--;
             }
         }

@@ -12,10 +12,10 @@ public class StickArrowL : MonoBehaviour
         {
             Vector3 Mouseworldpos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             BoxCollider2D StickArrowLeftCollider = StickArrowLeft.GetComponent<BoxCollider2D>();
-            if (StickArrowLeftCollider.OverlapPoint(Mouseworldpos))
+            if (StickArrowLeftCollider.OverlapPoint(Mouseworldpos) && checkPosition.incrementPosition.stickColor_ > 0)
             {
-                // No bounds check here. StickArrowR clamps stickColor_ to 0..24 on every click
-                // frame, whichever arrow was hit.
+                // Stops at 0 here, whichever arrow's Update runs first; StickArrowR keeps the top
+                // end.
                 checkPosition.incrementPosition.stickColor_--;
             }
         }

@@ -53,12 +53,20 @@ public class ColourTests : Game
         Assert.Equal(24, colors.helmetColor_);
         Assert.Equal(38, colors.bodyColor_);
         Assert.Equal(38, colors.handColor_);
+        Do("wait 0.1");
+        Assert.Equal(new Color32(255, 255, 165, 255), (Color32)MeshLook("CCHand"));
         Assert.False(Works("Arrow01+"));
         Assert.False(Works("Arrow01+ (1)"));
         Do("tap 100 500", "tap 100 400");
         Assert.Equal(23, colors.helmetColor_);
         Assert.Equal(37, colors.handColor_);
         Assert.True(Works("Arrow01+"));
+        for (int tap = 0; tap < 14; tap++)
+        {
+            Do("tap 100 400");
+        }
+        Do("wait 0.1");
+        Assert.Equal(new Color32(255, 255, 255, 255), (Color32)MeshLook("CCHand"));
         for (int tap = 0; tap < 40; tap++)
         {
             Do("tap 100 400");
