@@ -18,8 +18,8 @@ public class CanvasPro : MonoBehaviour
 
     void Start()
     {
-        Button btnRR2 = proReturn.GetComponent<Button>();
-        btnRR2.onClick.AddListener(ReturnBackWorld);
+        Button btn = proReturn.GetComponent<Button>();
+        btn.onClick.AddListener(ReturnBackWorld);
     }
 
     void ReturnBackWorld()

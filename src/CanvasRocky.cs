@@ -18,8 +18,8 @@ public class CanvasRocky : MonoBehaviour
 
     void Start()
     {
-        Button btnRR2 = rockyReturn.GetComponent<Button>();
-        btnRR2.onClick.AddListener(ReturnBackWorld);
+        Button btn = rockyReturn.GetComponent<Button>();
+        btn.onClick.AddListener(ReturnBackWorld);
     }
 
     void ReturnBackWorld()

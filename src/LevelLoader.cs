@@ -13,15 +13,15 @@ public class LevelLoader : MonoBehaviour {
     /// <summary>
     /// The string is passed to the LoadSceneAsync overload that takes a scene name or path.
     /// </summary>
-    public void LoadLevel(string sceneIndex)
+    public void LoadLevel(string sceneName)
     {
-        StartCoroutine(LoadAsynchronously(sceneIndex));
+        StartCoroutine(LoadAsynchronously(sceneName));
     }
 
-    IEnumerator LoadAsynchronously(string sceneIndex)
+    IEnumerator LoadAsynchronously(string sceneName)
     {
         //Le mando a cargar la escena
-        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneName);
         //Activo el panel de carga
         loadingScreen.SetActive(true);
 
