@@ -747,15 +747,15 @@ public class PlayerController : MonoBehaviour
         {
             rb2d.AddForce(Vector2.right * force, ForceMode2D.Force);
 
-            // Above maxSpeed the push drops to 1. Below 40, force is set to 4.5 unless the start
-            // zone, intro or helicopter level holds it. At exactly 40 neither branch changes
+            // Above maxSpeed the push drops to 1. Below it, force is set to 4.5 unless the start
+            // zone, intro or helicopter level holds it. At exactly maxSpeed neither branch changes
             // force.
             if (rb2d.velocity.x > maxSpeed)
             {
                 print("VELOCITY MAXSPEED BAIXO FORCE A 1F");
                 force = 1;
             }
-            if (rb2d.velocity.x < 40f && startForce7 == false && playerIntro == false && helicopterLevel == false)
+            if (rb2d.velocity.x < maxSpeed && startForce7 == false && playerIntro == false && helicopterLevel == false)
             {
                 print("VELOCITY NO MAXSPEED FORCE 4F");
                 force = 4.5f;
