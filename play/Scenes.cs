@@ -279,7 +279,7 @@ public static class Scenes
         TLeft leftArrow = left.AddComponent<TLeft>();
         TRight rightArrow = right.AddComponent<TRight>();
         Wire(leftArrow, leftObject, left);
-        Wire(leftArrow, leftLink, leftLink == "checkPosition" ? (object)rightArrow : colors);
+        Wire(leftArrow, leftLink, leftLink == "checkPosition" ? rightArrow : colors);
         Wire(rightArrow, rightObject, right);
         Wire(rightArrow, "incrementPosition", colors);
     }

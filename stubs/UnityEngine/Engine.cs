@@ -255,7 +255,7 @@ namespace UnityEngine
 
         internal static void StopCoroutines(MonoBehaviour owner, string name)
         {
-            foreach (Routine r in routines.Where(r => r.owner == (Object)owner && r.name == name))
+            foreach (Routine r in routines.Where(r => r.owner == owner && r.name == name))
             {
                 r.stopped = true;
             }
